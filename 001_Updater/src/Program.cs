@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Forms;
+
+namespace Updater
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            // Both calls must come before any window or control is created.
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            FrmMain f = new FrmMain();
+            f.Visible = false;
+            Application.Run(f);
+        }
+    }
+}
