@@ -27,6 +27,7 @@ using DevExpress.Utils.Behaviors;
 using DevExpress.XtraGrid.Extensions;
 using DevExpress.XtraGrid.Localization;
 using DevExpress.Utils.Localization;
+using Quotation_Manager;
 
 namespace DataBaseTemplate
 {

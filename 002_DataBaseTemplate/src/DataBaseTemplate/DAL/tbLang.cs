@@ -1,4 +1,3 @@
-using SP.DAL;
 
 using System.Windows.Forms;
 

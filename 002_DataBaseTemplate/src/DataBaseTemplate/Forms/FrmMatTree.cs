@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using SP.DAL;
 using DataBaseTemplate.DAL;
 using System.Collections.Generic;
 
