@@ -72,7 +72,40 @@ namespace System.Data.SqlClient
             Connection.Open_();
             if (Connection.PendingTransaction != null && Transaction != Connection.PendingTransaction)
                 throw new InvalidOperationException(method + " requires the command to have a transaction when the connection assigned to the command is in a pending local transaction.  The Transaction property of the command has not been initialized.");
-            return TSql.Translate(CommandText);
+            return TSql.Translate(CommandText, Function);
+        }
+
+        /// <summary>Inline table-valued functions are kept in the database file, in __functions.</summary>
+        string[] Function(string name)
+        {
+            using (var cmd = Connection.Inner.CreateCommand())
+            {
+                cmd.CommandText = "SELECT params, body FROM __functions WHERE name = @name COLLATE NOCASE";
+                cmd.Parameters.Add(new SqliteParameter("@name", name));
+                try
+                {
+                    using (var reader = cmd.ExecuteReader())
+                        return reader.Read() ? new[] { reader.GetString(0), reader.GetString(1) } : null;
+                }
+                catch (SqliteException)
+                {
+                    return null;
+                }
+            }
+        }
+
+        void StoreFunction(TSql.Statement statement)
+        {
+            using (var cmd = Connection.Inner.CreateCommand())
+            {
+                cmd.CommandText = "CREATE TABLE IF NOT EXISTS __functions (name TEXT PRIMARY KEY COLLATE NOCASE, params TEXT, body TEXT)";
+                cmd.ExecuteNonQuery();
+                cmd.CommandText = statement.Kind == TSql.Kind.CreateFunction ? "INSERT INTO __functions VALUES (@name, @params, @body)" : "DELETE FROM __functions WHERE name = @name";
+                cmd.Parameters.Add(new SqliteParameter("@name", statement.Name));
+                cmd.Parameters.Add(new SqliteParameter("@params", statement.Parameters));
+                cmd.Parameters.Add(new SqliteParameter("@body", statement.Sql));
+                cmd.ExecuteNonQuery();
+            }
         }
 
         int Run(TSql.Statement statement, Func<SqliteCommand, int> execute)
@@ -94,6 +127,10 @@ namespace System.Data.SqlClient
                         throw new InvalidOperationException(string.Format("Cannot drop database \"{0}\" because it is currently in use.", statement.Name));
                     SqliteConnection.ClearAllPools();
                     File.Delete(SqlConnection.FileOf(statement.Name));
+                    return -1;
+                case TSql.Kind.CreateFunction:
+                case TSql.Kind.DropFunction:
+                    StoreFunction(statement);
                     return -1;
                 case TSql.Kind.None:
                     if (!File.Exists(SqlConnection.FileOf(statement.Name)))

@@ -50,9 +50,9 @@ namespace System.Data.SqlClient
         internal static SqliteConnection OpenFile(string database)
         {
             Directory.CreateDirectory(DataFolder);
+            TSql.RegisterFunctions();
             var connection = new SqliteConnection("Data Source=" + FileOf(database) + ";BinaryGUID=False");
             connection.Open();
-            TSql.RegisterFunctions(connection);
             return connection;
         }
 

@@ -10,25 +10,31 @@ namespace System.Data.SqlClient
 {
     internal static class TSql
     {
-        internal enum Kind { Sql, Use, CreateDatabase, DropDatabase, Backup, None }
+        internal enum Kind { Sql, Use, CreateDatabase, DropDatabase, Backup, None, CreateFunction, DropFunction }
 
         internal class Statement
         {
             public Kind Kind;
             public string Sql;
             public string Name;
+            public string Parameters;
         }
 
         const string Name = @"(\[(?:[^\]]|\]\])+\]|\w+)";
         const RegexOptions Options = RegexOptions.IgnoreCase | RegexOptions.Singleline;
 
-        public static List<Statement> Translate(string batch)
+        /// <summary>The batch's statements; lookup gives a stored function's parameter names and body, or null.</summary>
+        public static List<Statement> Translate(string batch, Func<string, string[]> lookup)
         {
             var statements = new List<Statement>();
-            foreach (string text in Split(batch))
+            foreach (string text in Split(Regex.Replace(batch, @"^\s*--.*$", "", RegexOptions.Multiline)))
             {
                 Match m;
-                if ((m = Regex.Match(text, @"^\s*USE\s+" + Name + @"\s*$", Options)).Success)
+                if ((m = Regex.Match(text, @"^\s*CREATE\s+FUNCTION\s+(\w+)\s*\((.*?)\)\s*RETURNS\s+TABLE\s+AS\s+RETURN\s*\((.*)\)\s*$", Options)).Success)
+                    statements.Add(new Statement { Kind = Kind.CreateFunction, Name = m.Groups[1].Value, Sql = m.Groups[3].Value, Parameters = string.Join(",", Regex.Matches(m.Groups[2].Value, @"@\w+").Cast<Match>().Select(p => p.Value.ToLowerInvariant())) });
+                else if ((m = Regex.Match(text, @"^\s*DROP\s+FUNCTION\s+IF\s+EXISTS\s+" + Name + @"\s*$", Options)).Success)
+                    statements.Add(new Statement { Kind = Kind.DropFunction, Name = Unquote(m.Groups[1].Value) });
+                else if ((m = Regex.Match(text, @"^\s*USE\s+" + Name + @"\s*$", Options)).Success)
                     statements.Add(new Statement { Kind = Kind.Use, Name = Unquote(m.Groups[1].Value) });
                 else if ((m = Regex.Match(text, @"^\s*CREATE\s+DATABASE\s+" + Name + @"\s*$", Options)).Success)
                     statements.Add(new Statement { Kind = Kind.CreateDatabase, Name = Unquote(m.Groups[1].Value) });
@@ -39,9 +45,27 @@ namespace System.Data.SqlClient
                 else if ((m = Regex.Match(text, @"^\s*BACKUP\s+DATABASE\s+" + Name + @"\s+TO\s+DISK\s*=\s*(@\w+|'(?:[^']|'')*')", Options)).Success)
                     statements.Add(new Statement { Kind = Kind.Backup, Name = Unquote(m.Groups[1].Value), Sql = "VACUUM INTO " + m.Groups[2].Value });
                 else
-                    statements.Add(new Statement { Kind = Kind.Sql, Sql = Rewrite(text) });
+                    statements.Add(new Statement { Kind = Kind.Sql, Sql = Rewrite(Expand(text, lookup)) });
             }
             return statements;
+        }
+
+        /// <summary>A stored inline function called in a FROM: its SELECT, with its parameters bound to the call's arguments.</summary>
+        static string Expand(string sql, Func<string, string[]> lookup)
+        {
+            return Regex.Replace(sql, @"\bFROM\s+(?:\[?dbo\]?\.)?\[?(\w+)\]?\s*\(([^()]*)\)", m =>
+            {
+                string[] function = lookup(m.Groups[1].Value);
+                if (function == null) return m.Value;
+                string[] names = function[0].Split(',');
+                string[] args = m.Groups[2].Value.Split(',');
+                string body = Regex.Replace(function[1], @"@\w+", p =>
+                {
+                    int i = Array.IndexOf(names, p.Value.ToLowerInvariant());
+                    return i < 0 || i >= args.Length ? p.Value : "(" + args[i].Trim() + ")";
+                });
+                return "FROM (" + body + ") AS " + m.Groups[1].Value;
+            }, Options);
         }
 
         static string Rewrite(string sql)
@@ -54,6 +78,9 @@ namespace System.Data.SqlClient
                 string code = parts[i];
                 code = Regex.Replace(code, @"(\[dbo\]|\bdbo)\.", "", Options);
                 code = Regex.Replace(code, @"\bsys\.databases\b", "temp.sys_databases", Options);
+                code = Regex.Replace(code, @"\bDATEDIFF\s*\(\s*day\s*,\s*(GETDATE\(\)|[^,()]+)\s*,\s*(GETDATE\(\)|[^,()]+)\s*\)", "CAST(julianday(date($2)) - julianday(date($1)) AS INTEGER)", Options);
+                code = Regex.Replace(code, @"\bGETDATE\(\)", "datetime('now', 'localtime')", Options);
+                code = Regex.Replace(code, @"\bAS\s+varbinary\s*\(\s*(\d+|max)\s*\)", "AS BLOB", Options);
                 // N'text': the literal without its N.
                 if (i + 1 < parts.Count) code = Regex.Replace(code, @"(^|\W)N$", "$1");
                 // + next to a string literal joins strings.
@@ -105,8 +132,24 @@ namespace System.Data.SqlClient
             return name.StartsWith("[") ? name.Substring(1, name.Length - 2).Replace("]]", "]") : name;
         }
 
-        internal static void RegisterFunctions(SqliteConnection connection)
+        static bool registered;
+
+        internal static void RegisterFunctions()
         {
+            if (registered) return;
+            SqliteFunction.RegisterFunction(typeof(IsNumeric));
+            registered = true;
+        }
+    }
+
+    /// <summary>T-SQL's ISNUMERIC: 1 where the text reads as a number.</summary>
+    [SqliteFunction(Name = "ISNUMERIC", Arguments = 1, FuncType = FunctionType.Scalar)]
+    internal class IsNumeric : SqliteFunction
+    {
+        public override object Invoke(object[] args)
+        {
+            double number;
+            return args[0] != null && !(args[0] is DBNull) && double.TryParse(Convert.ToString(args[0], System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out number) ? 1 : 0;
         }
     }
 }
