@@ -533,6 +533,8 @@ namespace DataBaseTemplate
             CmbOfferState.SelectedIndex = 0;
             Clear();
             bs.AddNew();
+            // Mono's BindingSource.AddNew leaves the position where it was; .NET's moves it to the new record.
+            bs.MoveLast();
         }
         
 
@@ -1568,7 +1570,7 @@ namespace DataBaseTemplate
                 return;
             }
             tbBillHeader oldoffer = tbBillHeader.FindBy("Guid", selectedoffer.guid);
-            tbBillHeader newoffer = tbBillHeader.FindBy("guid", oldoffer.refguid, 1);
+            tbBillHeader newoffer = tbBillHeader.FindBy("refguid", oldoffer.guid, 1);
             if (!newoffer.guid.Equals(Guid.Empty)) {
                 MessageBox.Show(Lang.GetTranslate("عرض السعر محوّل مسبقا إلى عرض توريد"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -1579,8 +1581,8 @@ namespace DataBaseTemplate
             tbBillBody.Fill("ParentGuid", oldoffer.guid);                
             // The rows were loaded under the old guid before this point; the guid is changed only
             // afterwards.
-            oldoffer.guid = Guid.NewGuid();
             oldoffer.refguid = oldoffer.guid;
+            oldoffer.guid = Guid.NewGuid();
             oldoffer.offerstate = "بدء التوريد";
             DBConnect.StartTransAction();
             for (int i = 0; i < tbBillBody.lstData.Count; i++)

@@ -38,6 +38,7 @@ namespace DataBaseTemplate
             MenuMain.Items.Add(new ToolStripMenuItem("شجرة المواد", null, (s, e) => { new FrmMatTree().ShowDialog(); FillOfferNames(); }));
             MenuMain.Items.Add(new ToolStripMenuItem("عروض الأسعار", null, (s, e) => OpenBill(0)));
             MenuMain.Items.Add(new ToolStripMenuItem("عقود التوريد", null, (s, e) => OpenBill(1)));
+            MenuMain.Items.Add(new ToolStripMenuItem("الزبائن والمندوبين", null, (s, e) => new FrmCustomer().ShowDialog()));
             MenuMain.Items.Add(new ToolStripMenuItem("إعدادات الإتصال", null, (s, e) => { if (new FrmSetting().ShowDialog() == DialogResult.OK) FillOfferNames(); }));
             FlowLayoutPanel PnlOffer = new FlowLayoutPanel { Dock = DockStyle.Top, Padding = new Padding(12), AutoSize = true };
             PnlOffer.Controls.Add(new LabelControl { Text = "اسم العرض", Margin = new Padding(3, 6, 3, 3) });
