@@ -42,8 +42,13 @@ namespace Tests
             {
                 handled.Add(form);
                 Seen.Add(Text(form));
-                DialogResult result = answers.Count > 0 ? answers.Dequeue()(form) : DialogResult.OK;
-                if (result != DialogResult.None && !form.IsDisposed && form.Visible) form.DialogResult = result;
+                Func<Form, DialogResult> answer = answers.Count > 0 ? answers.Dequeue() : f => DialogResult.OK;
+                // Answered from the message loop, so that a dialog the answer opens is answered too.
+                form.BeginInvoke(new Action(() =>
+                {
+                    DialogResult result = answer(form);
+                    if (result != DialogResult.None && !form.IsDisposed && form.Visible) form.DialogResult = result;
+                }));
             }
         }
 

@@ -98,6 +98,7 @@ namespace Tests
             for (int i = 0; i < parameters.Length; i += 2)
                 DBConnect.DBCommand.Parameters.AddWithValue((string)parameters[i], parameters[i + 1]);
             DBConnect.DBCommand.ExecuteNonQuery();
+            DBConnect.DBCommand.Parameters.Clear();
         }
     }
 }

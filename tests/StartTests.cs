@@ -39,6 +39,7 @@ namespace Tests
             using (var dialogs = Dialogs.Answer(f =>
             {
                 f.Controls.Find("TxtDataBase", true)[0].Text = "Fresh";
+                f.Controls.Find("CmbServer", true)[0].Text = "(local)";
                 ((Button)f.Controls.Find("BtnSave", true)[0]).PerformClick();
                 return DialogResult.None;
             }))
@@ -51,7 +52,7 @@ namespace Tests
             Assert.Equal("Fresh", DBConnect.DBConnection.Database);
             AppSetting.ServerName = "";
             AppSetting.ReadSetting();
-            Assert.Equal("(localdb)\\AccountDB", AppSetting.ServerName);
+            Assert.Equal("(local)", AppSetting.ServerName);
         }
 
         [Fact]

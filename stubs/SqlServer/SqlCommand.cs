@@ -242,7 +242,9 @@ namespace System.Data.SqlClient
 
         internal SqlParameter Find(string name)
         {
-            return items.FirstOrDefault(p => string.Equals(p.ParameterName.TrimStart('@'), name.TrimStart('@'), StringComparison.OrdinalIgnoreCase));
+            var found = items.Where(p => string.Equals(p.ParameterName.TrimStart('@'), name.TrimStart('@'), StringComparison.OrdinalIgnoreCase)).ToList();
+            if (found.Count > 1) throw new InvalidOperationException(string.Format("The variable name '{0}' has already been declared. Variable names must be unique within a query batch or stored procedure.", name));
+            return found.FirstOrDefault();
         }
     }
 
