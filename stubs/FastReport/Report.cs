@@ -2,7 +2,7 @@
 // (pages with Name, Tag, Visible; TextObject and PictureObject, DataBand with a DataSource),
 // Prepare() fills [source.column] and [parameter] in the text objects of the visible pages from the
 // registered data (a DataBand's objects once per row of its source, the others from the first
-// row), Show() shows the prepared text in a window, Design() shows the layout, and PDFExport
+// row; a picture as its name in brackets), Show() shows the prepared text in a window, Design() shows the layout, and PDFExport
 // writes the prepared pages' text to a file.
 using System;
 using System.Collections.Generic;
@@ -126,6 +126,7 @@ namespace FastReport
                 }
                 var text = o as TextObject;
                 if (text != null) lines.Add(Expand(text.Text, rows == null ? null : rows[0]));
+                if (o is PictureObject) lines.Add("[" + o.Name + "]");
                 Fill(o, rows, lines);
             }
         }
