@@ -14,6 +14,7 @@ namespace DataBaseTemplate
             // Both calls must come before any window or control is created.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            new Lang().FillWords();
             Application.Run(new FrmMain());
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DataBaseTemplate.Forms;
 using DevExpress.XtraEditors;
@@ -35,13 +36,14 @@ namespace DataBaseTemplate
             RightToLeftLayout = true;
             StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(640, 200);
-            MenuMain.Items.Add(new ToolStripMenuItem("شجرة المواد", null, (s, e) => { new FrmMatTree().ShowDialog(); FillOfferNames(); }));
+            MenuMain.Items.Add(new ToolStripMenuItem("شجرة المواد", null, (s, e) => { Open(new FrmMatTree()); FillOfferNames(); }));
             MenuMain.Items.Add(new ToolStripMenuItem("عروض الأسعار", null, (s, e) => OpenBill(0)));
             MenuMain.Items.Add(new ToolStripMenuItem("عقود التوريد", null, (s, e) => OpenBill(1)));
-            MenuMain.Items.Add(new ToolStripMenuItem("الزبائن والمندوبين", null, (s, e) => new FrmCustomer().ShowDialog()));
-            MenuMain.Items.Add(new ToolStripMenuItem("إعدادات الإتصال", null, (s, e) => { if (new FrmSetting().ShowDialog() == DialogResult.OK) FillOfferNames(); }));
+            MenuMain.Items.Add(new ToolStripMenuItem("الزبائن والمندوبين", null, (s, e) => Open(new FrmCustomer())));
+            MenuMain.Items.Add(new ToolStripMenuItem("إعدادات الإتصال", null, (s, e) => { if (Open(new FrmSetting()) == DialogResult.OK) FillOfferNames(); }));
+            MenuMain.Items.Add(new ToolStripMenuItem("اللغة", null, new ToolStripMenuItem("العربية", null, (s, e) => SetLanguage(0)), new ToolStripMenuItem("English", null, (s, e) => SetLanguage(1))));
             FlowLayoutPanel PnlOffer = new FlowLayoutPanel { Dock = DockStyle.Top, Padding = new Padding(12), AutoSize = true };
-            PnlOffer.Controls.Add(new LabelControl { Text = "اسم العرض", Margin = new Padding(3, 6, 3, 3) });
+            PnlOffer.Controls.Add(new Label { Name = "LblOfferName", Text = "اسم العرض", AutoSize = true, Margin = new Padding(3, 6, 3, 3) });
             PnlOffer.Controls.Add(CmbOfferName);
             StatusStrip StatusMain = new StatusStrip();
             StatusMain.Items.Add(LblStatus);
@@ -50,6 +52,7 @@ namespace DataBaseTemplate
             Controls.Add(StatusMain);
             MainMenuStrip = MenuMain;
             Load += FrmMain_Load;
+            SetLanguage(Lang.CurrentLang);
         }
 
         private void FrmMain_Load(object sender, EventArgs e)
@@ -61,7 +64,7 @@ namespace DataBaseTemplate
             }
             catch (Exception)
             {
-                if (new FrmSetting().ShowDialog() != DialogResult.OK) return;
+                if (Open(new FrmSetting()) != DialogResult.OK) return;
             }
             FillOfferNames();
         }
@@ -103,7 +106,34 @@ namespace DataBaseTemplate
 
         private void OpenBill(int billtype)
         {
-            new FrmBill(Guid.Empty, true, CmbOfferName.Text, billtype).ShowDialog();
+            Open(new FrmBill(Guid.Empty, true, CmbOfferName.Text, billtype));
+        }
+
+        /// <summary>Shows a screen in the chosen language; its edit controls keep their data as it is.</summary>
+        public static DialogResult Open(Form frm)
+        {
+            Lang.TranslateAllControls(frm, EditControls(frm).ToArray());
+            return frm.ShowDialog();
+        }
+
+        static System.Collections.Generic.IEnumerable<string> EditControls(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is TextBoxBase || c is ComboBox || c is DateTimePicker) yield return c.Name;
+                foreach (string name in EditControls(c)) yield return name;
+            }
+        }
+
+        /// <summary>Puts the main window's captions back to the originals, then into the chosen language (0 Arabic, 1 English).</summary>
+        public void SetLanguage(int lang)
+        {
+            foreach (ToolStripMenuItem item in Lang.GetAllMenuStripItems.GetItems(MenuMain)) item.Text = Lang.GetOriginal(item.Text);
+            foreach (Control c in Controls.Find("LblOfferName", true)) c.Text = Lang.GetOriginal(c.Text);
+            Text = Lang.GetOriginal(Text);
+            Lang.CurrentLang = lang;
+            Lang.TranslateMenu(MenuMain);
+            Lang.TranslateAllControls(this, EditControls(this).ToArray());
         }
     }
 }

@@ -12,14 +12,14 @@ namespace DataBaseTemplate.Forms
     public class FrmSetting : FrmCard
     {
         readonly ComboBox CmbServer;
-        readonly CheckEdit ChkWindows;
+        readonly CheckBox ChkWindows;
         readonly TextEdit TxtUserName, TxtPassword, TxtDataBase;
 
         public FrmSetting() : base("إعدادات الإتصال")
         {
             CmbServer = AddField("CmbServer", "اسم المخدم", new ComboBox());
             CmbServer.Items.AddRange(new object[] { "(localdb)\\AccountDB", "(local)" });
-            ChkWindows = AddField("ChkWindows", "", new CheckEdit { Text = "نمط تحقق ويندوز", Checked = true });
+            ChkWindows = AddField("ChkWindows", "", new CheckBox { Text = "نمط تحقق ويندوز", Checked = true });
             TxtUserName = AddField("TxtUserName", "المستخدم", new TextEdit());
             TxtPassword = AddField("TxtPassword", "كلمة المرور", new TextEdit { UseSystemPasswordChar = true });
             TxtDataBase = AddField("TxtDataBase", "قاعدة البيانات", new TextEdit());

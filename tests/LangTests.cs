@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DataBaseTemplate;
+using DataBaseTemplate.Forms;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Lang with the shipped lang.xlsx beside the program, and without it.</summary>
+    public class LangTests
+    {
+        readonly string besideProgram = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "lang.xlsx");
+        readonly string shipped = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath), "lang.xlsx");
+
+        [Fact]
+        public void EnglishTranslatesTheMainWindowTheScreensAndTheMessagesAndArabicComesBack()
+        {
+            var data = new SampleData();
+            File.Copy(shipped, besideProgram, true);
+            try
+            {
+                new Lang().FillWords();
+                Lang.CurrentLang = 1;
+                Assert.Equal("Save the offer first", Lang.GetTranslate("يجب حفظ العرض أولا"));
+                using (var main = new FrmMain())
+                {
+                    Assert.Equal("Quotation Manager", main.Text);
+                    Assert.Equal(new[] { "Materials Tree", "Quotations", "Supply Contracts", "Customers and Agents", "Connection Settings", "Language" }, main.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
+                    Assert.Equal("Offer Name", main.Controls.Find("LblOfferName", true)[0].Text);
+                    using (var card = new FrmCustomer())
+                    {
+                        Lang.TranslateAllControls(card, new[] { "Txtname" });
+                        Assert.Equal("Customer Card", card.Text);
+                        Assert.Contains("Phone 1", All(card).Select(c => c.Text));
+                    }
+                    main.SetLanguage(0);
+                    Assert.Equal("شجرة المواد", main.MainMenuStrip.Items[0].Text);
+                    Assert.Equal("اسم العرض", main.Controls.Find("LblOfferName", true)[0].Text);
+                }
+            }
+            finally
+            {
+                File.Delete(besideProgram);
+                Lang.CurrentLang = 0;
+            }
+        }
+
+        [Fact]
+        public void WithoutTheFileTheProgramRunsInArabic()
+        {
+            File.Delete(besideProgram);
+            try
+            {
+                new Lang().FillWords();
+                Lang.CurrentLang = 1;
+                Assert.Equal("يجب حفظ العرض أولا", Lang.GetTranslate("يجب حفظ العرض أولا"));
+                using (var main = new FrmMain())
+                    Assert.Equal("شجرة المواد", main.MainMenuStrip.Items[0].Text);
+            }
+            finally
+            {
+                Lang.CurrentLang = 0;
+                Lang.Translate = true;
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+    }
+}
