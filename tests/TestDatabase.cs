@@ -14,6 +14,7 @@ namespace Tests
 
         public static void NewServer()
         {
+            if (Folder != null) try { Directory.Delete(Folder, true); } catch (IOException) { }
             Folder = Path.Combine(Path.GetTempPath(), "quotation-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable("SQLSERVER_STANDIN_DATA", Folder);

@@ -366,8 +366,8 @@ namespace DevExpress.XtraEditors.Controls
             foreach (EditorButton b in buttons.Where(b => b.Visible).Reverse())
             {
                 EditorButton pressed = b;
-                var button = new Button { Text = b.Symbol, Image = b.Image, Dock = DockStyle.Right, Width = 20, FlatStyle = FlatStyle.Flat, Cursor = Cursors.Default, TabStop = false, Enabled = b.Enabled, Tag = b };
-                button.Font = new Font(button.Font.FontFamily, 7f);
+                // On the side where the text does not start, so that it does not cover it.
+                var button = new Button { Text = b.Symbol, Image = b.Image, Dock = box.RightToLeft == RightToLeft.Yes ? DockStyle.Left : DockStyle.Right, Width = 24, Padding = Padding.Empty, Cursor = Cursors.Default, TabStop = false, Enabled = b.Enabled, Tag = b };
                 button.Click += (s, e) => click(pressed);
                 box.Controls.Add(button);
             }

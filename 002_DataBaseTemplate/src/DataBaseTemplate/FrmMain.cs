@@ -35,7 +35,7 @@ namespace DataBaseTemplate
             RightToLeft = RightToLeft.Yes;
             RightToLeftLayout = true;
             StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(640, 200);
+            ClientSize = new Size(820, 200);
             MenuMain.Items.Add(new ToolStripMenuItem("شجرة المواد", null, (s, e) => { Open(new FrmMatTree()); FillOfferNames(); }));
             MenuMain.Items.Add(new ToolStripMenuItem("عروض الأسعار", null, (s, e) => OpenBill(0)));
             MenuMain.Items.Add(new ToolStripMenuItem("عقود التوريد", null, (s, e) => OpenBill(1)));
