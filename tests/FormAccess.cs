@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 
@@ -11,6 +12,16 @@ namespace Tests
         public static T Get<T>(this object form, string name)
         {
             return (T)form.GetType().GetField(name, Flags).GetValue(form);
+        }
+
+        /// <summary>Every control inside, at any depth.</summary>
+        public static IEnumerable<System.Windows.Forms.Control> All(this System.Windows.Forms.Control parent)
+        {
+            foreach (System.Windows.Forms.Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (System.Windows.Forms.Control d in c.All()) yield return d;
+            }
         }
 
         public static object Call(this object form, string method, params object[] args)

@@ -34,7 +34,7 @@ namespace Tests
                     {
                         Lang.TranslateAllControls(card, new[] { "Txtname" });
                         Assert.Equal("Customer Card", card.Text);
-                        Assert.Contains("Phone 1", All(card).Select(c => c.Text));
+                        Assert.Contains("Phone 1", card.All().Select(c => c.Text));
                     }
                     main.SetLanguage(0);
                     Assert.Equal("شجرة المواد", main.MainMenuStrip.Items[0].Text);
@@ -67,13 +67,5 @@ namespace Tests
             }
         }
 
-        static System.Collections.Generic.IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in All(c)) yield return d;
-            }
-        }
     }
 }

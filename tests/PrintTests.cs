@@ -30,14 +30,6 @@ namespace Tests
             return form;
         }
 
-        static System.Collections.Generic.IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in All(c)) yield return d;
-            }
-        }
 
         static FastReport.Report Ready(FrmBill form)
         {
@@ -102,10 +94,10 @@ namespace Tests
             using (Dialogs.Answer(f =>
             {
                 // The file dialog: its name box holds the proposed name; the chosen one is typed over it and saved.
-                ComboBox name = All(f).OfType<ComboBox>().First(c => c.Text.EndsWith(".pdf"));
+                ComboBox name = f.All().OfType<ComboBox>().First(c => c.Text.EndsWith(".pdf"));
                 proposed = name.Text;
                 name.Text = file;
-                All(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
+                f.All().OfType<Button>().First(b => b.Text.Replace("&", "") == "Save").PerformClick();
                 return DialogResult.None;
             }, f => DialogResult.OK))
                 form.Call("MenuExportToPDF_ItemClick", null, null);

@@ -11,11 +11,6 @@ namespace Tests
     /// <summary>The quotation manager's start, and DataGUIAttribute's moves between an object and a form.</summary>
     public class StartTests
     {
-        static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
         [Fact]
         public void StartConnectsToTheDefaultDatabaseWithSavedSettingsAndListsTheOfferNames()
         {
@@ -27,7 +22,7 @@ namespace Tests
             {
                 form.Show();
                 Assert.Equal("Shop", DBConnect.DBConnection.Database);
-                var offers = Field<DevExpress.XtraEditors.ComboBoxEdit>(form, "CmbOfferName");
+                var offers = form.Get<DevExpress.XtraEditors.ComboBoxEdit>("CmbOfferName");
                 Assert.Equal(new[] { "Doors", "Windows" }, offers.Items.Cast<string>().OrderBy(n => n));
             }
         }

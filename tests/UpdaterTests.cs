@@ -12,16 +12,6 @@ namespace Tests
     [Collection("database")]
     public class UpdaterTests
     {
-        static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
-        static void Call(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
-        }
-
         static List<string> Names()
         {
             return DBConnect.GetDataBases().Select(d => d.Name).ToList();
@@ -44,10 +34,10 @@ namespace Tests
             using (var form = new Updater.FrmMain())
             {
                 form.Show();
-                Assert.Equal("clerk", Field<TextBox>(form, "TxtUserName").Text);
-                Assert.Equal("secret", Field<TextBox>(form, "TxtPassword").Text);
-                Assert.False(Field<CheckBox>(form, "CheckBoxWin").Checked);
-                Assert.Equal("Beta", Field<ComboBox>(form, "CmbDataBase").Text);
+                Assert.Equal("clerk", form.Get<TextBox>("TxtUserName").Text);
+                Assert.Equal("secret", form.Get<TextBox>("TxtPassword").Text);
+                Assert.False(form.Get<CheckBox>("CheckBoxWin").Checked);
+                Assert.Equal("Beta", form.Get<ComboBox>("CmbDataBase").Text);
                 Assert.Equal("Beta", DBConnect.DBConnection.Database);
             }
         }
@@ -65,14 +55,14 @@ namespace Tests
             TestDatabase.Connect("Alpha", "Beta");
             using (var form = new Updater.FrmMain())
             {
-                var windows = Field<CheckBox>(form, "CheckBoxWin");
+                var windows = form.Get<CheckBox>("CheckBoxWin");
                 windows.Checked = false;
-                Assert.True(Field<TextBox>(form, "TxtUserName").Enabled && Field<TextBox>(form, "TxtPassword").Enabled);
-                Call(form, "BtnConnect_Click");
+                Assert.True(form.Get<TextBox>("TxtUserName").Enabled && form.Get<TextBox>("TxtPassword").Enabled);
+                form.Call("BtnConnect_Click", form, EventArgs.Empty);
                 windows.Checked = true;
-                Assert.False(Field<TextBox>(form, "TxtUserName").Enabled);
-                Call(form, "BtnConnect_Click");
-                var list = Field<ComboBox>(form, "CmbDataBase");
+                Assert.False(form.Get<TextBox>("TxtUserName").Enabled);
+                form.Call("BtnConnect_Click", form, EventArgs.Empty);
+                var list = form.Get<ComboBox>("CmbDataBase");
                 Assert.Equal(new[] { "Alpha", "Beta" }, list.Items.Cast<DataBase>().Select(d => d.Name));
                 Assert.Equal("Alpha", list.Text);
             }
@@ -86,7 +76,7 @@ namespace Tests
             using (var form = new Updater.FrmMain())
             {
                 form.Show();
-                var list = Field<ComboBox>(form, "CmbDataBase");
+                var list = form.Get<ComboBox>("CmbDataBase");
                 list.Focus();
                 Application.DoEvents();
                 list.SelectedIndex = 1;
