@@ -159,6 +159,23 @@ namespace Tests
         }
 
         [Fact]
+        public void DraggingALineAfterAnotherMovesItAndRenumbers()
+        {
+            using (FrmBill form = NewQuotation())
+            {
+                GridView grid = Grid(form);
+                grid.FocusedRowHandle = 0;
+                grid.SetRowCellValue(0, Col(form, "colqty"), 7m);
+                var rows = (DataGridView)form.Get<DevExpress.XtraGrid.GridControl>("gridControl1").Controls[0];
+                System.Drawing.Rectangle target = rows.GetCellDisplayRectangle(1, 1, false);
+                Cursor.Position = rows.PointToScreen(new System.Drawing.Point(target.X + 2, target.Y + 2));
+                form.Call("Behavior_DragDrop", null, new DevExpress.Utils.DragDrop.DragDropEventArgs { Source = grid, Target = grid, Data = new[] { 0 }, InsertType = DevExpress.Utils.DragDrop.InsertType.After, Action = DevExpress.Utils.DragDrop.DragDropActions.Move });
+                Assert.Equal(new[] { 0m, 7m }, new[] { 0, 1 }.Select(i => grid.GetRowCellValue(i, Col(form, "colqty")) is DBNull ? 0m : Cell(form, i, "colqty")));
+                Assert.Equal(new[] { 1m, 2m }, new[] { 0, 1 }.Select(i => Cell(form, i, "colnumber")));
+            }
+        }
+
+        [Fact]
         public void AddSavesWithTheNextNumberAndRefusesDuplicatesAndMissingChoices()
         {
             using (FrmBill form = NewQuotation())
