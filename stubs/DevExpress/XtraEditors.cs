@@ -200,7 +200,7 @@ namespace DevExpress.XtraEditors
     {
         public DateEdit()
         {
-            Properties = new RepositoryItemDateEdit(this);
+            Properties = new RepositoryItemDateEdit();
             Format = DateTimePickerFormat.Custom;
             CustomFormat = "dd/MM/yyyy";
         }
@@ -492,24 +492,8 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemDateEdit : RepositoryItemButtonEdit
     {
-        readonly DateTimePicker owner;
-
-        public RepositoryItemDateEdit(DateTimePicker owner)
-        {
-            this.owner = owner;
-            EditFormat = new DateFormat(owner);
-        }
-
         public RepositoryItemButtonEdit CalendarTimeProperties { get; } = new RepositoryItemButtonEdit();
-        public FormatInfo EditFormat { get; private set; }
-
-        class DateFormat : FormatInfo
-        {
-            public DateFormat(DateTimePicker owner)
-            {
-                FormatString = owner.CustomFormat;
-            }
-        }
+        public FormatInfo EditFormat { get; } = new FormatInfo();
     }
 
     public class RepositoryItemCheckEdit : RepositoryItem

@@ -69,7 +69,7 @@ namespace System.Data.SqlClient
         List<TSql.Statement> Prepare(string method)
         {
             if (Connection == null) throw new InvalidOperationException(method + ": Connection property has not been initialized.");
-            Connection.Open_();
+            Connection.Opened();
             if (Connection.PendingTransaction != null && Transaction != Connection.PendingTransaction)
                 throw new InvalidOperationException(method + " requires the command to have a transaction when the connection assigned to the command is in a pending local transaction.  The Transaction property of the command has not been initialized.");
             return TSql.Translate(CommandText, Function);

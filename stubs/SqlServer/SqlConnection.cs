@@ -25,7 +25,7 @@ namespace System.Data.SqlClient
         public string ConnectionString { get; private set; }
         public string DataSource { get; private set; }
         public string Database { get; private set; }
-        public string ServerVersion { get { return "SQLite " + Open_().ServerVersion; } }
+        public string ServerVersion { get { return "SQLite " + Opened().ServerVersion; } }
         public ConnectionState State { get { return Inner == null ? ConnectionState.Closed : ConnectionState.Open; } }
 
         public static string DataFolder
@@ -62,7 +62,7 @@ namespace System.Data.SqlClient
             Inner = OpenFile(Database);
         }
 
-        internal SqliteConnection Open_()
+        internal SqliteConnection Opened()
         {
             if (Inner == null) throw new InvalidOperationException("ExecuteNonQuery requires an open and available Connection. The connection's current state is closed.");
             return Inner;
@@ -70,7 +70,7 @@ namespace System.Data.SqlClient
 
         public void ChangeDatabase(string database)
         {
-            Open_();
+            Opened();
             if (string.IsNullOrEmpty(database) || !File.Exists(FileOf(database)))
                 throw new InvalidOperationException(string.Format("Database '{0}' does not exist. Make sure that the name is entered correctly.", database));
             Inner.Dispose();
@@ -81,7 +81,7 @@ namespace System.Data.SqlClient
         public SqlTransaction BeginTransaction()
         {
             if (PendingTransaction != null) throw new InvalidOperationException("SqlConnection does not support parallel transactions.");
-            PendingTransaction = new SqlTransaction(this, Open_().BeginTransaction());
+            PendingTransaction = new SqlTransaction(this, Opened().BeginTransaction());
             return PendingTransaction;
         }
 

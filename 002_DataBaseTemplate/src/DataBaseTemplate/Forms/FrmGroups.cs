@@ -13,13 +13,11 @@ namespace DataBaseTemplate.Forms
     public class FrmGroups : FrmCard
     {
         public tbGroups LastAddedGroup;
-        readonly Guid guid;
         readonly bool isNew;
         tbGroups group = new tbGroups();
 
         public FrmGroups(Guid guid, bool isNew, bool readOnly, tbGroups parent) : base("بطاقة مجموعة")
         {
-            this.guid = guid;
             this.isNew = isNew;
             AddFields(typeof(tbGroups));
             ComboBoxEdit reports = (ComboBoxEdit)PnlFields.Controls["Cmbreportfilename"];
