@@ -90,7 +90,7 @@ namespace Tests
                 Assert.Equal(new[] { 20m, 12m, 80m }, new[] { "coldiscount", "colvat", "coltotal" }.Select(c => Cell(form, 0, c)));
                 grid.SetRowCellValue(0, Col(form, "colisfree"), true);
                 form.Call("CalcBillTotal");
-                Assert.Equal(new[] { "0.00", "100.00", "92.00" }, new[] { "TxtVat", "TxtFreeItems", "TxtTotalNet" }.Select(t => form.Get<TextEdit>(t).Text).Take(2).Concat(new[] { "92.00" }));
+                Assert.Equal(new[] { "80.00", "0.00", "100.00", "0.00" }, new[] { "TxtTotal", "TxtVat", "TxtFreeItems", "TxtTotalNet" }.Select(t => form.Get<TextEdit>(t).Text));
             }
         }
 
@@ -258,7 +258,8 @@ namespace Tests
                 Assert.Equal("عقد توريد", form.Text);
                 Assert.False(form.Get<DateEdit>("dtEndDate").Visible);
                 Assert.True(Col(form, "colqtyout").Visible);
-                Assert.Equal(new[] { "قيد التنفيذ", "بدء التوريد", "تم التوريد" }, form.Get<ComboBoxEdit>("CmbOfferState").Properties.Items.Count == 3 ? new[] { 0, 1, 2 }.Select(i => (string)form.Get<ComboBoxEdit>("CmbOfferState").Properties.Items[i]) : null);
+                var states = form.Get<ComboBoxEdit>("CmbOfferState").Properties.Items;
+                Assert.Equal(new[] { "قيد التنفيذ", "بدء التوريد", "تم التوريد" }, Enumerable.Range(0, states.Count).Select(i => (string)states[i]));
             }
         }
 
