@@ -13,7 +13,7 @@ namespace Tests
     public class LangTests
     {
         readonly string besideProgram = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "lang.xlsx");
-        readonly string shipped = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath), "lang.xlsx");
+        readonly string shipped = Path.Combine(TestDatabase.ShippedFiles, "lang.xlsx");
 
         [Fact]
         public void EnglishTranslatesTheMainWindowTheScreensAndTheMessagesAndArabicComesBack()

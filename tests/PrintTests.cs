@@ -17,7 +17,7 @@ namespace Tests
 
         public PrintTests()
         {
-            Reports.ReportFolder = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath), "Reports") + Path.DirectorySeparatorChar;
+            Reports.ReportFolder = Path.Combine(TestDatabase.ShippedFiles, "Reports") + Path.DirectorySeparatorChar;
             new tbPageState { guid = Guid.NewGuid(), pagename = "العرض", pagestate = true }.Insert();
         }
 

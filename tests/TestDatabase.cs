@@ -12,6 +12,9 @@ namespace Tests
     {
         public static string Folder;
 
+        /// <summary>The test build's folder, where the shipped layout and lang.xlsx are copied (not a shadow copy).</summary>
+        public static readonly string ShippedFiles = Path.GetDirectoryName(new Uri(typeof(TestDatabase).Assembly.CodeBase).LocalPath);
+
         public static void NewServer()
         {
             if (Folder != null) try { Directory.Delete(Folder, true); } catch (IOException) { }
