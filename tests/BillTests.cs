@@ -158,19 +158,31 @@ namespace Tests
             }
         }
 
+        /// <summary>Drops a dragged row on the upper or lower half of another, through the grid as a user's drag does.</summary>
+        static void Drop(FrmBill form, int row, int target, bool below)
+        {
+            var rows = (DataGridView)form.Get<DevExpress.XtraGrid.GridControl>("gridControl1").Controls[0];
+            System.Drawing.Rectangle bounds = rows.GetRowDisplayRectangle(target, false);
+            System.Drawing.Point at = rows.PointToScreen(new System.Drawing.Point(bounds.X + 30, below ? bounds.Bottom - 3 : bounds.Top + 3));
+            Cursor.Position = at;
+            var drag = new DragEventArgs(new DataObject(new[] { row }), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.None);
+            rows.Call("OnDragOver", drag);
+            rows.Call("OnDragDrop", drag);
+        }
+
         [Fact]
-        public void DraggingALineAfterAnotherMovesItAndRenumbers()
+        public void DraggingALineBelowOrAboveAnotherMovesItAndRenumbers()
         {
             using (FrmBill form = NewQuotation())
             {
                 GridView grid = Grid(form);
                 grid.FocusedRowHandle = 0;
                 grid.SetRowCellValue(0, Col(form, "colqty"), 7m);
-                var rows = (DataGridView)form.Get<DevExpress.XtraGrid.GridControl>("gridControl1").Controls[0];
-                System.Drawing.Rectangle target = rows.GetCellDisplayRectangle(1, 1, false);
-                Cursor.Position = rows.PointToScreen(new System.Drawing.Point(target.X + 2, target.Y + 2));
-                form.Call("Behavior_DragDrop", null, new DevExpress.Utils.DragDrop.DragDropEventArgs { Source = grid, Target = grid, Data = new[] { 0 }, InsertType = DevExpress.Utils.DragDrop.InsertType.After, Action = DevExpress.Utils.DragDrop.DragDropActions.Move });
-                Assert.Equal(new[] { 0m, 7m }, new[] { 0, 1 }.Select(i => grid.GetRowCellValue(i, Col(form, "colqty")) is DBNull ? 0m : Cell(form, i, "colqty")));
+                Func<decimal[]> quantities = () => new[] { 0, 1 }.Select(i => grid.GetRowCellValue(i, Col(form, "colqty")) is DBNull ? 0m : Cell(form, i, "colqty")).ToArray();
+                Drop(form, 0, 1, true);
+                Assert.Equal(new[] { 0m, 7m }, quantities());
+                Drop(form, 1, 0, false);
+                Assert.Equal(new[] { 7m, 0m }, quantities());
                 Assert.Equal(new[] { 1m, 2m }, new[] { 0, 1 }.Select(i => Cell(form, i, "colnumber")));
             }
         }
@@ -292,6 +304,8 @@ namespace Tests
             using (Dialogs.Answer(DialogResult.OK))
             {
                 card.Show();
+                Control delete = card.Controls.Find("BtnDelete", true)[0];
+                Assert.True(card.ClientRectangle.Contains(card.RectangleToClient(delete.RectangleToScreen(delete.ClientRectangle))));
                 Assert.Equal("4", card.Controls.Find("Txtnumber", true)[0].Text);
                 card.Controls.Find("Txtname", true)[0].Text = "Omar";
                 card.Controls.Find("CmbType", true)[0].Text = "مندوب";

@@ -15,6 +15,19 @@ namespace Tests
         readonly string besideProgram = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "lang.xlsx");
         readonly string shipped = Path.Combine(TestDatabase.ShippedFiles, "lang.xlsx");
 
+        /// <summary>The first group's card, opened through the tree's own handler: its title and captions as it shows.</summary>
+        static string OpenGroupCardFromTheTree()
+        {
+            string seen = null;
+            using (var tree = new FrmMatTree())
+            using (Dialogs.Answer(card => { seen = card.Text + ":" + string.Join(",", card.All().OfType<Label>().Select(l => l.Text)); return DialogResult.Cancel; }))
+            {
+                tree.Get<TreeView>("TreeViewItems").SelectedNode = tree.Get<TreeView>("TreeViewItems").Nodes[0].Nodes[0];
+                tree.Call("MenuOpenGroupCard_Click", null, EventArgs.Empty);
+            }
+            return seen;
+        }
+
         [Fact]
         public void EnglishTranslatesTheMainWindowTheScreensAndTheMessagesAndArabicComesBack()
         {
@@ -29,16 +42,14 @@ namespace Tests
                 {
                     Assert.Equal("Quotation Manager", main.Text);
                     Assert.Equal(new[] { "Materials Tree", "Quotations", "Supply Contracts", "Customers and Agents", "Connection Settings", "Language" }, main.MainMenuStrip.Items.Cast<ToolStripItem>().Select(i => i.Text));
+                    main.MainMenuStrip.PerformLayout();
+                    Assert.All(main.MainMenuStrip.Items.Cast<ToolStripItem>(), i => Assert.Equal(ToolStripItemPlacement.Main, i.Placement));
                     Assert.Equal("Offer Name", main.Controls.Find("LblOfferName", true)[0].Text);
-                    using (var card = new FrmCustomer())
-                    {
-                        Lang.TranslateAllControls(card, new[] { "Txtname" });
-                        Assert.Equal("Customer Card", card.Text);
-                        Assert.Contains("Phone 1", card.All().Select(c => c.Text));
-                    }
+                    Assert.Equal("Group Card:Code,Name,Notes,Layout File", OpenGroupCardFromTheTree());
                     main.SetLanguage(0);
                     Assert.Equal("شجرة المواد", main.MainMenuStrip.Items[0].Text);
                     Assert.Equal("اسم العرض", main.Controls.Find("LblOfferName", true)[0].Text);
+                    Assert.Equal("بطاقة مجموعة:الرمز,الاسم,ملاحظات,اسم ملف التصميم", OpenGroupCardFromTheTree());
                 }
             }
             finally

@@ -36,6 +36,16 @@ namespace Tests
         }
 
         [Fact]
+        public void BillBodyKeepsALinesDecimalsAfterAWholeLine()
+        {
+            var data = new SampleData();
+            new tbBillBody { guid = Guid.NewGuid(), parentguid = data.Contract.guid, matguid = data.Oak.guid, number = 2, qty = 4, price = 35.5m, vatpercent = 5, vat = 7.1m, note = "" }.Insert();
+            var table = new DataTable();
+            vwBillBody.Fill(data.Contract.guid, table);
+            Assert.Equal(new[] { 99m, 149.1m }, table.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["totalnet"])));
+        }
+
+        [Fact]
         public void BillBodyPrintGivesOneBillsLinesWithTheItemsFields()
         {
             var data = new SampleData();

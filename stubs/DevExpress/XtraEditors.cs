@@ -366,8 +366,9 @@ namespace DevExpress.XtraEditors.Controls
             foreach (EditorButton b in buttons.Where(b => b.Visible).Reverse())
             {
                 EditorButton pressed = b;
-                // On the side where the text does not start, so that it does not cover it.
-                var button = new Button { Text = b.Symbol, Image = b.Image, Dock = box.RightToLeft == RightToLeft.Yes ? DockStyle.Left : DockStyle.Right, Width = 24, Padding = Padding.Empty, Cursor = Cursors.Default, TabStop = false, Enabled = b.Enabled, Tag = b };
+                // On the side where the text does not start, so that it does not cover it. The box is
+                // about 16 px high: the caption is drawn only where the button's padding leaves it room.
+                var button = new Button { Text = b.Symbol, Image = b.Image, Dock = box.RightToLeft == RightToLeft.Yes ? DockStyle.Left : DockStyle.Right, Width = 24, Padding = new Padding(0, -3, 0, -3), Cursor = Cursors.Default, TabStop = false, Enabled = b.Enabled, Tag = b };
                 button.Click += (s, e) => click(pressed);
                 box.Controls.Add(button);
             }

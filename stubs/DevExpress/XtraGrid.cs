@@ -357,6 +357,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         Point dragStart;
         int dragRow = -1;
         DevExpress.Utils.DragDrop.InsertType insertType;
+        GridControl attached;
 
         public GridView()
         {
@@ -392,7 +393,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             set
             {
                 base.GridControl = value;
-                if (value == null) return;
+                // The designer sets both MainView and GridControl: the grid's handlers are attached once.
+                if (value == null || value == attached) return;
+                attached = value;
                 var g = value.Grid;
                 g.CellValueChanged += (s, e) => { if (e.RowIndex >= 0) Raise(e.RowIndex, Column(e.ColumnIndex), g.Rows[e.RowIndex].Cells[e.ColumnIndex].Value); };
                 g.CurrentCellDirtyStateChanged += (s, e) => CheckBoxChanged(g);

@@ -333,7 +333,8 @@ namespace System.Data.SqlClient
                     for (int i = 0; i < values.Length; i++)
                     {
                         values[i] = reader.GetValue(i);
-                        if (types[i] == null && !(values[i] is DBNull)) types[i] = values[i].GetType();
+                        // As SQL Server types an expression once for all rows, one fractional value makes the column decimal.
+                        if (!(values[i] is DBNull) && (types[i] == null || values[i] is decimal && types[i] == typeof(int))) types[i] = values[i].GetType();
                     }
                     rows.Add(values);
                 }

@@ -25,7 +25,7 @@ namespace DataBaseTemplate
     public class FrmMain : XtraForm
     {
         public static UserRights currentuser = new UserRights();
-        readonly MenuStrip MenuMain = new MenuStrip { Name = "MenuMain" };
+        readonly MenuStrip MenuMain = new MenuStrip { Name = "MenuMain", LayoutStyle = ToolStripLayoutStyle.Flow };
         readonly ComboBoxEdit CmbOfferName = new ComboBoxEdit { Name = "CmbOfferName", Width = 250 };
         readonly ToolStripStatusLabel LblStatus = new ToolStripStatusLabel();
 
@@ -39,8 +39,8 @@ namespace DataBaseTemplate
             MenuMain.Items.Add(new ToolStripMenuItem("شجرة المواد", null, (s, e) => { Open(new FrmMatTree()); FillOfferNames(); }));
             MenuMain.Items.Add(new ToolStripMenuItem("عروض الأسعار", null, (s, e) => OpenBill(0)));
             MenuMain.Items.Add(new ToolStripMenuItem("عقود التوريد", null, (s, e) => OpenBill(1)));
-            MenuMain.Items.Add(new ToolStripMenuItem("الزبائن والمندوبين", null, (s, e) => Open(new FrmCustomer())));
-            MenuMain.Items.Add(new ToolStripMenuItem("إعدادات الإتصال", null, (s, e) => { if (Open(new FrmSetting()) == DialogResult.OK) FillOfferNames(); }));
+            MenuMain.Items.Add(new ToolStripMenuItem("الزبائن والمندوبين", null, (s, e) => new FrmCustomer().ShowDialog()));
+            MenuMain.Items.Add(new ToolStripMenuItem("إعدادات الإتصال", null, (s, e) => { if (new FrmSetting().ShowDialog() == DialogResult.OK) FillOfferNames(); }));
             MenuMain.Items.Add(new ToolStripMenuItem("اللغة", null, new ToolStripMenuItem("العربية", null, (s, e) => SetLanguage(0)), new ToolStripMenuItem("English", null, (s, e) => SetLanguage(1))));
             FlowLayoutPanel PnlOffer = new FlowLayoutPanel { Dock = DockStyle.Top, Padding = new Padding(12), AutoSize = true };
             PnlOffer.Controls.Add(new Label { Name = "LblOfferName", Text = "اسم العرض", AutoSize = true, Margin = new Padding(3, 6, 3, 3) });
@@ -64,7 +64,7 @@ namespace DataBaseTemplate
             }
             catch (Exception)
             {
-                if (Open(new FrmSetting()) != DialogResult.OK) return;
+                if (new FrmSetting().ShowDialog() != DialogResult.OK) return;
             }
             FillOfferNames();
         }
@@ -109,11 +109,20 @@ namespace DataBaseTemplate
             Open(new FrmBill(Guid.Empty, true, CmbOfferName.Text, billtype));
         }
 
-        /// <summary>Shows a screen in the chosen language; its edit controls keep their data as it is.</summary>
+        /// <summary>Shows a screen in the chosen language.</summary>
         public static DialogResult Open(Form frm)
         {
-            Lang.TranslateAllControls(frm, EditControls(frm).ToArray());
+            Translate(frm);
             return frm.ShowDialog();
+        }
+
+        /// <summary>
+        /// Puts a screen into the chosen language as it opens; its edit controls keep their data as
+        /// it is. The cards and selection lists, which other screens open too, call it as they load.
+        /// </summary>
+        public static void Translate(Form frm)
+        {
+            Lang.TranslateAllControls(frm, EditControls(frm).ToArray());
         }
 
         static System.Collections.Generic.IEnumerable<string> EditControls(Control parent)

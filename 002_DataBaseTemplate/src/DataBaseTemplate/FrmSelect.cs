@@ -41,6 +41,7 @@ namespace DataBaseTemplate
             GrdSelect.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) Choose(); };
             GrdSelect.KeyDown += (s, e) => { if (e.KeyCode == Keys.Return) { e.Handled = true; Choose(); } };
             BtnOK.Click += (s, e) => Choose();
+            Load += (s, e) => FrmMain.Translate(this);
         }
 
         void Choose()
