@@ -36,13 +36,16 @@ namespace Tests
         }
 
         [Fact]
-        public void BillBodyKeepsALinesDecimalsAfterAWholeLine()
+        public void BillBodyTotalsAreDecimalsForWholeAndFractionalLines()
         {
             var data = new SampleData();
+            var whole = new DataTable();
+            vwBillBody.Fill(data.Quotation.guid, whole);
+            Assert.Equal(typeof(decimal), whole.Columns["totalnet"].DataType);
             new tbBillBody { guid = Guid.NewGuid(), parentguid = data.Contract.guid, matguid = data.Oak.guid, number = 2, qty = 4, price = 35.5m, vatpercent = 5, vat = 7.1m, note = "" }.Insert();
             var table = new DataTable();
             vwBillBody.Fill(data.Contract.guid, table);
-            Assert.Equal(new[] { 99m, 149.1m }, table.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["totalnet"])));
+            Assert.Equal(new[] { 99m, 149.1m }, table.Rows.Cast<DataRow>().Select(r => (decimal)r["totalnet"]));
         }
 
         [Fact]

@@ -281,10 +281,11 @@ namespace System.Data.SqlClient
             throw new IndexOutOfRangeException(name);
         }
 
-        /// <summary>The declared type of a table column, or null for an expression.</summary>
+        /// <summary>The declared type of a table column (decimal for one kept as REAL, see TSql), or null for an expression.</summary>
         internal Type DeclaredType(int i)
         {
-            return inner.GetDataTypeName(i) == "" ? null : inner.GetFieldType(i);
+            string name = inner.GetDataTypeName(i);
+            return name == "" ? null : name.StartsWith("decimal", StringComparison.OrdinalIgnoreCase) ? typeof(decimal) : inner.GetFieldType(i);
         }
 
         /// <summary>
@@ -294,8 +295,9 @@ namespace System.Data.SqlClient
         public object GetValue(int i)
         {
             object value = inner.GetValue(i);
-            if (DeclaredType(i) != null) return value;
-            if (value is long && (long)value >= int.MinValue && (long)value <= int.MaxValue) return (int)(long)value;
+            Type declared = DeclaredType(i);
+            if (declared != null && declared != typeof(decimal)) return value;
+            if (value is long && declared == null && (long)value >= int.MinValue && (long)value <= int.MaxValue) return (int)(long)value;
             if (value is double) return (decimal)(double)value;
             return value;
         }

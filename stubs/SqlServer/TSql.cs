@@ -80,6 +80,9 @@ namespace System.Data.SqlClient
                 code = Regex.Replace(code, @"\bsys\.databases\b", "temp.sys_databases", Options);
                 code = Regex.Replace(code, @"\bDATEDIFF\s*\(\s*day\s*,\s*(GETDATE\(\)|[^,()]+)\s*,\s*(GETDATE\(\)|[^,()]+)\s*\)", "CAST(julianday(date($2)) - julianday(date($1)) AS INTEGER)", Options);
                 code = Regex.Replace(code, @"\bGETDATE\(\)", "datetime('now', 'localtime')", Options);
+                // decimal columns keep their values as REAL, so that arithmetic on them gives a real
+                // number for whole values too, as SQL Server's gives a decimal.
+                code = Regex.Replace(code, @"\bdecimal\s*\(", "decimal_real(", Options);
                 code = Regex.Replace(code, @"\bAS\s+varbinary\s*\(\s*(\d+|max)\s*\)", "AS BLOB", Options);
                 // N'text': the literal without its N.
                 if (i + 1 < parts.Count) code = Regex.Replace(code, @"(^|\W)N$", "$1");
