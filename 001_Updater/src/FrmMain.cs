@@ -53,8 +53,7 @@ namespace Updater
                 {
                     this.CmbDataBase.Text = File.ReadAllText(AppSetting.DefDatabase);
                 }
-                // The selection handler ignores programmatic changes, so the connection is
-                // switched to the chosen database here.
+                // The connection is switched to the database shown.
                 DBConnect.DBConnection.ChangeDatabase(this.CmbDataBase.Text);
             }
             catch (Exception ex)
@@ -105,9 +104,10 @@ namespace Updater
 
         private void CmbDataBase_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Only user changes switch the connection; selections made by code while loading,
-            // connecting or refreshing are ignored.
-            if (CmbDataBase.Focused)
+            // Every selection switches the connection, the user's and the one made by code after
+            // connecting or refreshing, so Update and Backup run on the database shown; clearing
+            // the list selects nothing.
+            if (CmbDataBase.SelectedIndex >= 0)
             {
                 DBConnect.DBConnection.ChangeDatabase(CmbDataBase.Text);
             }

@@ -198,7 +198,7 @@ public class Lang
         public static List<ToolStripMenuItem> GetItems(MenuStrip menuStrip)
         {
             var items = new List<ToolStripMenuItem>();
-            foreach (ToolStripMenuItem item in menuStrip.Items)
+            foreach (ToolStripMenuItem item in menuStrip.Items.OfType<ToolStripMenuItem>())
                 GetMenuItems(item, items);
             return items;
         }

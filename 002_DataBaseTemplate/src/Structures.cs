@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Reflection;
@@ -28,6 +29,7 @@ public class Settings
         using (Stream RdStream = File.Open(ConfigFile, FileMode.Open))
         {
             BinaryFormatter bformatter = new BinaryFormatter();
+            bformatter.Binder = new PlainValues();
             foreach (PropertyInfo pi in Class.GetType().GetProperties())
             {
                 Object c3 = (Object)bformatter.Deserialize(RdStream);
@@ -50,6 +52,17 @@ public class Settings
                 WriteStream.Close();
             }
         
+    }
+    /// <summary>The settings hold plain values only, so a file naming any other type is refused before it is built.</summary>
+    class PlainValues : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (type == null || !type.IsPrimitive && type != typeof(string))
+                throw new SerializationException("Settings file holds a " + typeName);
+            return type;
+        }
     }
     public static String GetAppPath()
     {

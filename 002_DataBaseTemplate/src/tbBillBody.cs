@@ -72,8 +72,14 @@ public class tbBillBody
         DBConnect.DBCommand.Parameters.AddWithValue("@isfree", isfree);
         DBConnect.DBCommand.Parameters.AddWithValue("@isinstall", isinstall);
         DBConnect.DBCommand.Parameters.AddWithValue("@note", note ?? string.Empty);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     public void DeleteBy(string dbcolumn, object val)
@@ -81,8 +87,14 @@ public class tbBillBody
         // dbcolumn is both the column and the parameter name, so it must be a bare column name.
         DBConnect.DBCommand.CommandText = string.Format("DELETE FROM tbBillBody WHERE {0} = {1}", dbcolumn, "@" + dbcolumn);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     /// <summary>Loads the lines whose dbcolumn equals val, in line order.</summary>

@@ -137,8 +137,14 @@ public class tbBillHeader
         DBConnect.DBCommand.Parameters.AddWithValue("@refguid", refguid);
         // The command object is shared through DBConnect. Its parameters are cleared only after
         // the statement runs, so the next query starts with an empty parameter list.
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
     /// <summary>
     /// Overwrites every column except guid for the row whose guid matches this object. If no row
@@ -173,8 +179,14 @@ public class tbBillHeader
         // The key parameter is added last, but parameters bind by name, so their order here does
         // not matter.
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", guid);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
     /// <summary>
     /// Removes only the row with this object's guid. The other properties are ignored.
@@ -183,15 +195,27 @@ public class tbBillHeader
     {
         DBConnect.DBCommand.CommandText = "DELETE FROM tbBillHeader WHERE guid = @guid";
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", guid);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
     public void DeleteBy(string dbcolumn, object val)
     {
         DBConnect.DBCommand.CommandText = string.Format("DELETE FROM tbBillHeader  WHERE {0} = {1}", dbcolumn, "@" + dbcolumn);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
     /// <summary>
     /// Empties the whole table. It has no parameters, and the Clear call only resets the shared
@@ -398,8 +422,6 @@ public class tbBillHeader
     /// </summary>
     public static void Fill(string dbcolumn, string keyword)
     {
-        // Single quotes are removed from the keyword before it is used.
-        keyword = keyword.Replace("'", "");
         // Each space becomes a wildcard, so the words must appear in order but may have anything
         // between them. For example, "main st" becomes the pattern "%main%st%", which matches
         // "main west st".
@@ -458,38 +480,44 @@ public class tbBillHeader
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
 
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        // If several rows match, each one overwrites the same object, so the last row read is the
-        // one returned.
-        while (DBConnect.DBReader.Read())
+        try
         {
-            row.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-            row.customerguid = new Guid(DBConnect.DBReader["customerguid"].ToString());
-            row.agentguid = new Guid(DBConnect.DBReader["agentguid"].ToString());
-            row.billtype = (int)DBConnect.DBReader["billtype"];
-            row.regdate = (DateTime)DBConnect.DBReader["regdate"];
-            row.number = (int)DBConnect.DBReader["number"];
-            row.offername = (string)DBConnect.DBReader["offername"];
-            row.address = (string)DBConnect.DBReader["address"];
-            row.supplydays = (string)DBConnect.DBReader["supplydays"];
-            row.warrent = (string)DBConnect.DBReader["warrent"];
-            row.payment = (string)DBConnect.DBReader["payment"];
-            row.enddate = (DateTime)DBConnect.DBReader["enddate"];
-            row.notifybefore = (int)DBConnect.DBReader["notifybefore"];
-            row.location = (string)DBConnect.DBReader["location"];
-            row.offerstate = (string)DBConnect.DBReader["offerstate"];
-            row.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
-            row.discountpercent = decimal.Parse(DBConnect.DBReader["discountpercent"].ToString());
-            row.discount = decimal.Parse(DBConnect.DBReader["discount"].ToString());
-            row.extrapercent = decimal.Parse(DBConnect.DBReader["extrapercent"].ToString());
-            row.extra = decimal.Parse(DBConnect.DBReader["extra"].ToString());
-            row.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
-            row.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
-            row.note = (string)DBConnect.DBReader["note"];
-            row.refguid = new Guid(DBConnect.DBReader["refguid"].ToString());
+            // If several rows match, each one overwrites the same object, so the last row read is the
+            // one returned.
+            while (DBConnect.DBReader.Read())
+            {
+                row.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                row.customerguid = new Guid(DBConnect.DBReader["customerguid"].ToString());
+                row.agentguid = new Guid(DBConnect.DBReader["agentguid"].ToString());
+                row.billtype = (int)DBConnect.DBReader["billtype"];
+                row.regdate = (DateTime)DBConnect.DBReader["regdate"];
+                row.number = (int)DBConnect.DBReader["number"];
+                row.offername = (string)DBConnect.DBReader["offername"];
+                row.address = (string)DBConnect.DBReader["address"];
+                row.supplydays = (string)DBConnect.DBReader["supplydays"];
+                row.warrent = (string)DBConnect.DBReader["warrent"];
+                row.payment = (string)DBConnect.DBReader["payment"];
+                row.enddate = (DateTime)DBConnect.DBReader["enddate"];
+                row.notifybefore = (int)DBConnect.DBReader["notifybefore"];
+                row.location = (string)DBConnect.DBReader["location"];
+                row.offerstate = (string)DBConnect.DBReader["offerstate"];
+                row.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
+                row.discountpercent = decimal.Parse(DBConnect.DBReader["discountpercent"].ToString());
+                row.discount = decimal.Parse(DBConnect.DBReader["discount"].ToString());
+                row.extrapercent = decimal.Parse(DBConnect.DBReader["extrapercent"].ToString());
+                row.extra = decimal.Parse(DBConnect.DBReader["extra"].ToString());
+                row.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
+                row.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
+                row.note = (string)DBConnect.DBReader["note"];
+                row.refguid = new Guid(DBConnect.DBReader["refguid"].ToString());
+            }
         }
-        // The reader is closed before returning, because the shared connection cannot run another
-        // command while a reader is open.
-        DBConnect.DBReader.Close();
+        finally
+        {
+            // The reader is closed before returning, because the shared connection cannot run another
+            // command while a reader is open.
+            DBConnect.DBReader.Close();
+        }
         DBConnect.DBCommand.Parameters.Clear();
         return row;
     }
@@ -506,34 +534,40 @@ public class tbBillHeader
         DBConnect.DBCommand.Parameters.AddWithValue("@billtype", billtype);
 
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            row.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-            row.customerguid = new Guid(DBConnect.DBReader["customerguid"].ToString());
-            row.agentguid = new Guid(DBConnect.DBReader["agentguid"].ToString());
-            row.billtype = (int)DBConnect.DBReader["billtype"];
-            row.regdate = (DateTime)DBConnect.DBReader["regdate"];
-            row.number = (int)DBConnect.DBReader["number"];
-            row.offername = (string)DBConnect.DBReader["offername"];
-            row.address = (string)DBConnect.DBReader["address"];
-            row.supplydays = (string)DBConnect.DBReader["supplydays"];
-            row.warrent = (string)DBConnect.DBReader["warrent"];
-            row.payment = (string)DBConnect.DBReader["payment"];
-            row.enddate = (DateTime)DBConnect.DBReader["enddate"];
-            row.notifybefore = (int)DBConnect.DBReader["notifybefore"];
-            row.location = (string)DBConnect.DBReader["location"];
-            row.offerstate = (string)DBConnect.DBReader["offerstate"];
-            row.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
-            row.discountpercent = decimal.Parse(DBConnect.DBReader["discountpercent"].ToString());
-            row.discount = decimal.Parse(DBConnect.DBReader["discount"].ToString());
-            row.extrapercent = decimal.Parse(DBConnect.DBReader["extrapercent"].ToString());
-            row.extra = decimal.Parse(DBConnect.DBReader["extra"].ToString());
-            row.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
-            row.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
-            row.note = (string)DBConnect.DBReader["note"];
-            row.refguid = new Guid(DBConnect.DBReader["refguid"].ToString());
+            while (DBConnect.DBReader.Read())
+            {
+                row.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                row.customerguid = new Guid(DBConnect.DBReader["customerguid"].ToString());
+                row.agentguid = new Guid(DBConnect.DBReader["agentguid"].ToString());
+                row.billtype = (int)DBConnect.DBReader["billtype"];
+                row.regdate = (DateTime)DBConnect.DBReader["regdate"];
+                row.number = (int)DBConnect.DBReader["number"];
+                row.offername = (string)DBConnect.DBReader["offername"];
+                row.address = (string)DBConnect.DBReader["address"];
+                row.supplydays = (string)DBConnect.DBReader["supplydays"];
+                row.warrent = (string)DBConnect.DBReader["warrent"];
+                row.payment = (string)DBConnect.DBReader["payment"];
+                row.enddate = (DateTime)DBConnect.DBReader["enddate"];
+                row.notifybefore = (int)DBConnect.DBReader["notifybefore"];
+                row.location = (string)DBConnect.DBReader["location"];
+                row.offerstate = (string)DBConnect.DBReader["offerstate"];
+                row.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
+                row.discountpercent = decimal.Parse(DBConnect.DBReader["discountpercent"].ToString());
+                row.discount = decimal.Parse(DBConnect.DBReader["discount"].ToString());
+                row.extrapercent = decimal.Parse(DBConnect.DBReader["extrapercent"].ToString());
+                row.extra = decimal.Parse(DBConnect.DBReader["extra"].ToString());
+                row.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
+                row.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
+                row.note = (string)DBConnect.DBReader["note"];
+                row.refguid = new Guid(DBConnect.DBReader["refguid"].ToString());
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         DBConnect.DBCommand.Parameters.Clear();
         return row;
     }
@@ -575,13 +609,19 @@ public class tbBillHeader
         List<string> result = new List<string>();
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT DISTINCT {0} FROM tbBillHeader", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            // The reader is indexed by the column name passed in. An alias or expression in
-            // dbcolumn would not match that name.
-            result.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
-        };
-        DBConnect.DBReader.Close();
+            while (DBConnect.DBReader.Read())
+            {
+                // The reader is indexed by the column name passed in. An alias or expression in
+                // dbcolumn would not match that name.
+                result.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            };
+        }
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         return result;
     }
     /// <summary>
@@ -593,11 +633,17 @@ public class tbBillHeader
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT DISTINCT {0} FROM tbBillHeader WHERE billtype = @billtype", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue("@billtype", billtype);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            result.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
-        };
-        DBConnect.DBReader.Close();
+            while (DBConnect.DBReader.Read())
+            {
+                result.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            };
+        }
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         DBConnect.DBCommand.Parameters.Clear();
         return result;
     }

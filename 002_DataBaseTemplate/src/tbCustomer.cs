@@ -103,17 +103,23 @@ public class tbCustomer
         // afterward is needed to keep them from piling up into the next call on that command.
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", this.guid);
         DBConnect.DBCommand.Parameters.AddWithValue("@number", this.number);
-        DBConnect.DBCommand.Parameters.AddWithValue("@name", this.name);
-        DBConnect.DBCommand.Parameters.AddWithValue("@phone1", this.phone1);
-        DBConnect.DBCommand.Parameters.AddWithValue("@phone2", this.phone2);
-        DBConnect.DBCommand.Parameters.AddWithValue("@company", this.company);
-        DBConnect.DBCommand.Parameters.AddWithValue("@address", this.address);
-        DBConnect.DBCommand.Parameters.AddWithValue("@customertype", this.customertype);
-        DBConnect.DBCommand.Parameters.AddWithValue("@note", this.note);
-        // If ExecuteNonQuery throws, the Clear below is skipped and these parameters stay on the
+        DBConnect.DBCommand.Parameters.AddWithValue("@name", this.name ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@phone1", this.phone1 ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@phone2", this.phone2 ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@company", this.company ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@address", this.address ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@customertype", this.customertype ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@note", this.note ?? "");
+        // The Clear below runs even when ExecuteNonQuery throws, so no parameters stay on the
         // shared command.
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     //=======================================================================
@@ -128,18 +134,24 @@ public class tbCustomer
             "WHERE guid = @guid";
 
         DBConnect.DBCommand.Parameters.AddWithValue("@number", this.number);
-        DBConnect.DBCommand.Parameters.AddWithValue("@name", this.name);
-        DBConnect.DBCommand.Parameters.AddWithValue("@phone1", this.phone1);
-        DBConnect.DBCommand.Parameters.AddWithValue("@phone2", this.phone2);
-        DBConnect.DBCommand.Parameters.AddWithValue("@company", this.company);
-        DBConnect.DBCommand.Parameters.AddWithValue("@address", this.address);
-        DBConnect.DBCommand.Parameters.AddWithValue("@customertype", this.customertype);
-        DBConnect.DBCommand.Parameters.AddWithValue("@note", this.note);
+        DBConnect.DBCommand.Parameters.AddWithValue("@name", this.name ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@phone1", this.phone1 ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@phone2", this.phone2 ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@company", this.company ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@address", this.address ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@customertype", this.customertype ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@note", this.note ?? "");
         // Parameters are matched by name, so adding @guid last still fills the WHERE clause.
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", this.guid);
 
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
     //=======================================================================
 
@@ -150,8 +162,14 @@ public class tbCustomer
             "WHERE guid = @guid";
 
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", this.guid);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     //=======================================================================
@@ -165,8 +183,14 @@ public class tbCustomer
             " WHERE {0} = {1}", dbcolumn, "@" + dbcolumn);
 
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     //=======================================================================
@@ -288,9 +312,8 @@ public class tbCustomer
 
     public static void Fill(string dbcolumn, string keyword)
     {
-        // Apostrophes are dropped and spaces become the % wildcard, so "ali ahmed" becomes
+        // Spaces become the % wildcard, so "ali ahmed" becomes
         // "%ali%ahmed%" and matches those words in that order with any text between.
-        keyword = keyword.Replace("'", "");
         keyword = keyword.Replace(" ", "%");
 
         lstData = new List<tbCustomer>();
@@ -328,7 +351,6 @@ public class tbCustomer
 
     public static void Fill(string dbcolumn, string keyword, string customertype)
     {
-        keyword = keyword.Replace("'", "");
         keyword = keyword.Replace(" ", "%");
 
         lstData = new List<tbCustomer>();
@@ -377,21 +399,27 @@ public class tbCustomer
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
 
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        // When several rows match, each one overwrites the fields, so the last row read wins.
-        while (DBConnect.DBReader.Read())
+        try
         {
-            obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-            obj.number = (int)DBConnect.DBReader["number"];
-            obj.name = (string)DBConnect.DBReader["name"];
-            obj.phone1 = (string)DBConnect.DBReader["phone1"];
-            obj.phone2 = (string)DBConnect.DBReader["phone2"];
-            obj.company = (string)DBConnect.DBReader["company"];
-            obj.address = (string)DBConnect.DBReader["address"];
-            obj.customertype = (string)DBConnect.DBReader["customertype"];
-            obj.note = (string)DBConnect.DBReader["note"];
+            // When several rows match, each one overwrites the fields, so the last row read wins.
+            while (DBConnect.DBReader.Read())
+            {
+                obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                obj.number = (int)DBConnect.DBReader["number"];
+                obj.name = (string)DBConnect.DBReader["name"];
+                obj.phone1 = (string)DBConnect.DBReader["phone1"];
+                obj.phone2 = (string)DBConnect.DBReader["phone2"];
+                obj.company = (string)DBConnect.DBReader["company"];
+                obj.address = (string)DBConnect.DBReader["address"];
+                obj.customertype = (string)DBConnect.DBReader["customertype"];
+                obj.note = (string)DBConnect.DBReader["note"];
+            }
         }
-        // The reader has to be closed before the shared connection can run another command.
-        DBConnect.DBReader.Close();
+        finally
+        {
+            // The reader has to be closed before the shared connection can run another command.
+            DBConnect.DBReader.Close();
+        }
 
         DBConnect.DBCommand.Parameters.Clear();
 
@@ -426,12 +454,18 @@ public class tbCustomer
 
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT DISTINCT {0} FROM tbCustomer", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            // Throws on a NULL value or a non-text column, because each value is cast to string.
-            lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            while (DBConnect.DBReader.Read())
+            {
+                // Throws on a NULL value or a non-text column, because each value is cast to string.
+                lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
 
         return lst;
     }

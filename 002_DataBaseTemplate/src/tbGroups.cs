@@ -81,8 +81,14 @@ public class tbGroups
         DBConnect.DBCommand.Parameters.AddWithValue("@name", this.name);
         DBConnect.DBCommand.Parameters.AddWithValue("@note", this.note);
         DBConnect.DBCommand.Parameters.AddWithValue("@reportfilename", this.reportfilename);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     //=======================================================================
@@ -103,8 +109,14 @@ public class tbGroups
         DBConnect.DBCommand.Parameters.AddWithValue("@reportfilename", this.reportfilename);
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", this.guid);
 
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
     //=======================================================================
 
@@ -115,8 +127,14 @@ public class tbGroups
             "WHERE guid = @guid";
 
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", this.guid);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     //=======================================================================
@@ -130,8 +148,14 @@ public class tbGroups
             " WHERE {0} = {1}", dbcolumn, "@" + dbcolumn);
 
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     //=======================================================================
@@ -237,18 +261,17 @@ public class tbGroups
 
     public static void Fill(string dbcolumn, object val, string keyword)
     {
-        // Quotes are removed and spaces become %; for example "a b" gives the pattern "%a%b%",
+        // Spaces become %; for example "a b" gives the pattern "%a%b%",
         // while @code gets "a%b" as plain text.
-        keyword = keyword.Replace("'", "");
         keyword = keyword.Replace(" ", "%");
 
         lstData = new List<tbGroups>();
         dtData = new DataTable();
 
-        // The same column is tested for equality with val and also by LIKE, so the LIKE part can
-        // only narrow that match unless code = @code matches.
+        // The column is tested for equality with val, and the name by LIKE or the code exactly, so
+        // a name search runs among the rows that val selects.
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT * FROM tbGroups" +
-            " WHERE {0} = @val AND ({0} LIKE @keyword or code = @code)", dbcolumn), DBConnect.DBConnection);
+            " WHERE {0} = @val AND (name LIKE @keyword or code = @code)", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue("@val", val);
         DBConnect.DBCommand.Parameters.AddWithValue("@keyword", "%" + keyword + "%");
         // @code needs an exact match with the cleaned keyword, so a code with spaces in it never
@@ -279,7 +302,6 @@ public class tbGroups
 
     public static void Fill(string dbcolumn, string keyword)
     {
-        keyword = keyword.Replace("'", "");
         keyword = keyword.Replace(" ", "%");
 
         lstData = new List<tbGroups>();
@@ -325,18 +347,24 @@ public class tbGroups
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
 
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        // When several rows match, the last row read is the one returned.
-        while (DBConnect.DBReader.Read())
+        try
         {
-            obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-            obj.parentguid = new Guid(DBConnect.DBReader["parentguid"].ToString());
-            obj.code = (string)DBConnect.DBReader["code"];
-            obj.name = (string)DBConnect.DBReader["name"];
-            obj.note = (string)DBConnect.DBReader["note"];
-            obj.reportfilename = (string)DBConnect.DBReader["reportfilename"];
+            // When several rows match, the last row read is the one returned.
+            while (DBConnect.DBReader.Read())
+            {
+                obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                obj.parentguid = new Guid(DBConnect.DBReader["parentguid"].ToString());
+                obj.code = (string)DBConnect.DBReader["code"];
+                obj.name = (string)DBConnect.DBReader["name"];
+                obj.note = (string)DBConnect.DBReader["note"];
+                obj.reportfilename = (string)DBConnect.DBReader["reportfilename"];
+            }
         }
-        // The reader has to be closed before anything else runs on the shared connection.
-        DBConnect.DBReader.Close();
+        finally
+        {
+            // The reader has to be closed before anything else runs on the shared connection.
+            DBConnect.DBReader.Close();
+        }
 
         DBConnect.DBCommand.Parameters.Clear();
 
@@ -371,11 +399,17 @@ public class tbGroups
         // Every distinct value is cast to string, so dbcolumn must be a text column with no NULLs.
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT DISTINCT {0} FROM tbGroups", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            while (DBConnect.DBReader.Read())
+            {
+                lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
 
         return lst;
     }

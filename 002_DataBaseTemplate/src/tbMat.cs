@@ -67,10 +67,16 @@ public class tbMat
         DBConnect.DBCommand.Parameters.AddWithValue("@buyprice", buyprice);
         DBConnect.DBCommand.Parameters.AddWithValue("@price", price);
         DBConnect.DBCommand.Parameters.AddWithValue("@note", note);
-        DBConnect.DBCommand.ExecuteNonQuery();   
-        // Clears the parameters so the next call that reuses this command does not find duplicate
-        // names. This runs only when ExecuteNonQuery returns normally.
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            // Clears the parameters so the next call that reuses this command does not find duplicate
+            // names. This runs whether or not ExecuteNonQuery throws.
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
     /// <summary>
     /// Matches the row by guid and rewrites every other column, including groupguid. A guid with no
@@ -91,22 +97,40 @@ public class tbMat
         // guid is added last, but SqlClient binds parameters by name, so the order here does not
         // matter.
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", guid);
-        DBConnect.DBCommand.ExecuteNonQuery();   
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
     public void Delete()
     {
         DBConnect.DBCommand.CommandText = "DELETE FROM tbMat WHERE guid = @guid";
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", guid);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
     public void DeleteBy(string dbcolumn, object val)
     {
         DBConnect.DBCommand.CommandText = string.Format("DELETE FROM tbMat  WHERE {0} = {1}", dbcolumn, "@" + dbcolumn);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}",dbcolumn), val);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }   
     /// <summary>
     /// Removes every row in tbMat.
@@ -216,10 +240,9 @@ public class tbMat
     /// </summary>
     public static void Fill(string dbcolumn, string keyword)
     {
-        // Quotes are dropped and spaces become wildcards. For example, "red box" becomes "red%box"
+        // Spaces become wildcards. For example, "red box" becomes "red%box"
         // and matches "red wooden box". The same processed text is used for the exact code and
         // typearabic tests, so a code that contains spaces cannot match there.
-        keyword = keyword.Replace("'", "");
         keyword = keyword.Replace(" ", "%");
         
         lstData = new List<tbMat>();
@@ -258,21 +281,27 @@ public class tbMat
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT * FROM tbMat WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}",dbcolumn), val);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-            obj.groupguid = new Guid(DBConnect.DBReader["groupguid"].ToString());
-            obj.code = (string)DBConnect.DBReader["code"];
-            obj.name = (string)DBConnect.DBReader["name"];
-            obj.typearabic = (string)DBConnect.DBReader["typearabic"];
-            obj.typeenglish = (string)DBConnect.DBReader["typeenglish"];
-            obj.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
-            obj.buyprice = decimal.Parse(DBConnect.DBReader["buyprice"].ToString());
-            obj.price = decimal.Parse(DBConnect.DBReader["price"].ToString());
-            obj.note = (string)DBConnect.DBReader["note"];
+            while (DBConnect.DBReader.Read())
+            {
+                obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                obj.groupguid = new Guid(DBConnect.DBReader["groupguid"].ToString());
+                obj.code = (string)DBConnect.DBReader["code"];
+                obj.name = (string)DBConnect.DBReader["name"];
+                obj.typearabic = (string)DBConnect.DBReader["typearabic"];
+                obj.typeenglish = (string)DBConnect.DBReader["typeenglish"];
+                obj.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
+                obj.buyprice = decimal.Parse(DBConnect.DBReader["buyprice"].ToString());
+                obj.price = decimal.Parse(DBConnect.DBReader["price"].ToString());
+                obj.note = (string)DBConnect.DBReader["note"];
+            }
         }
-        // The reader must be closed before the shared connection can run another command.
-        DBConnect.DBReader.Close();
+        finally
+        {
+            // The reader must be closed before the shared connection can run another command.
+            DBConnect.DBReader.Close();
+        }
         DBConnect.DBCommand.Parameters.Clear();
         return obj;
     }    
@@ -298,11 +327,17 @@ public class tbMat
         List<string> lst = new List<string>();
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT DISTINCT {0} FROM tbMat",dbcolumn), DBConnect.DBConnection);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            while (DBConnect.DBReader.Read())
+            {
+                lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         return lst;
     }        
     /// <summary>
@@ -345,7 +380,6 @@ public class tbMat
     /// </summary>
     public static void Fill(Guid GroupGuid, string keyword)
     {
-        keyword = keyword.Replace("'", "");
         keyword = keyword.Replace(" ", "%");
         lstData = new List<tbMat>();
    
@@ -380,10 +414,10 @@ public class tbMat
     {
         // Counting first avoids int.Parse on the empty text from a NULL MAX when no row passes the
         // filter.
-        DBConnect.DBCommand = new SqlCommand(string.Format("SELECT count(*) FROM tbMat WHERE code NOT LIKE '%[a-z]%' AND ISNUMERIC(code) = 1"), DBConnect.DBConnection);
+        DBConnect.DBCommand = new SqlCommand(string.Format("SELECT count(*) FROM tbMat WHERE code NOT LIKE '%[^0-9]%' AND ISNUMERIC(code) = 1"), DBConnect.DBConnection);
         int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString()); if (count >= 1)
         {
-            DBConnect.DBCommand = new SqlCommand(string.Format("SELECT MAX(CAST({0} AS Int)) FROM tbMat WHERE code NOT LIKE '%[a-z]%' AND ISNUMERIC(code) = 1", dbcolumn), DBConnect.DBConnection);
+            DBConnect.DBCommand = new SqlCommand(string.Format("SELECT MAX(CAST({0} AS Int)) FROM tbMat WHERE code NOT LIKE '%[^0-9]%' AND ISNUMERIC(code) = 1", dbcolumn), DBConnect.DBConnection);
             int number = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
             DBConnect.DBCommand.Parameters.Clear();
             return number;
@@ -396,7 +430,7 @@ public class tbMat
     /// </summary>
     public static int GetMaxCode(string dbcolumn, Guid GroupGuid)
     {
-        DBConnect.DBCommand = new SqlCommand(string.Format("SELECT count(*) FROM tbMat WHERE code NOT LIKE '%[a-z]%' AND ISNUMERIC(code) = 1 AND GroupGuid = @GroupGuid"), DBConnect.DBConnection);
+        DBConnect.DBCommand = new SqlCommand(string.Format("SELECT count(*) FROM tbMat WHERE code NOT LIKE '%[^0-9]%' AND ISNUMERIC(code) = 1 AND GroupGuid = @GroupGuid"), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue("@GroupGuid", GroupGuid);
         int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
         // The parameters are cleared before the second command is built. The new SqlCommand has
@@ -404,7 +438,7 @@ public class tbMat
         DBConnect.DBCommand.Parameters.Clear();
         if (count >= 1)
         {
-            DBConnect.DBCommand = new SqlCommand(string.Format("SELECT MAX(CAST({0} AS Int)) FROM tbMat WHERE code NOT LIKE '%[a-z]%' AND ISNUMERIC(code) = 1 AND GroupGuid = @GroupGuid", dbcolumn), DBConnect.DBConnection);
+            DBConnect.DBCommand = new SqlCommand(string.Format("SELECT MAX(CAST({0} AS Int)) FROM tbMat WHERE code NOT LIKE '%[^0-9]%' AND ISNUMERIC(code) = 1 AND GroupGuid = @GroupGuid", dbcolumn), DBConnect.DBConnection);
             DBConnect.DBCommand.Parameters.AddWithValue("@GroupGuid", GroupGuid);
             int number = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
             DBConnect.DBCommand.Parameters.Clear();

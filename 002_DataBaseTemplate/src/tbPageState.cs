@@ -35,9 +35,15 @@ public class tbPageState
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", guid);
         DBConnect.DBCommand.Parameters.AddWithValue("@pagename", pagename);
         DBConnect.DBCommand.Parameters.AddWithValue("@pagestate", pagestate);
-        DBConnect.DBCommand.ExecuteNonQuery();   
-        // Leaves the shared command with no parameters for the next caller that reuses it.
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            // Leaves the shared command with no parameters for the next caller that reuses it.
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
     public void Update()
     {
@@ -46,15 +52,27 @@ public class tbPageState
         DBConnect.DBCommand.Parameters.AddWithValue("@pagename", pagename);
         DBConnect.DBCommand.Parameters.AddWithValue("@pagestate", pagestate);
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", guid);
-        DBConnect.DBCommand.ExecuteNonQuery();   
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
     public void Delete()
     {
         DBConnect.DBCommand.CommandText = "DELETE FROM tbPageState WHERE guid = @guid";
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", guid);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
     /// <summary>
     /// The parameter is named after the column, so dbcolumn must be a plain column name. Every
@@ -64,8 +82,14 @@ public class tbPageState
     {
         DBConnect.DBCommand.CommandText = string.Format("DELETE FROM tbPageState  WHERE {0} = {1}", dbcolumn, "@" + dbcolumn);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}",dbcolumn), val);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }   
     public void DeleteALL()
     {
@@ -144,7 +168,6 @@ public class tbPageState
     /// </summary>
     public static void Fill(string dbcolumn, string keyword)
     {
-        keyword = keyword.Replace("'", "");
         keyword = keyword.Replace(" ", "%");
         
         lstData = new List<tbPageState>();
@@ -176,14 +199,20 @@ public class tbPageState
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT * FROM tbPageState WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}",dbcolumn), val);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-            obj.pagename = (string)DBConnect.DBReader["pagename"];
-            obj.pagestate = (bool)DBConnect.DBReader["pagestate"];
+            while (DBConnect.DBReader.Read())
+            {
+                obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                obj.pagename = (string)DBConnect.DBReader["pagename"];
+                obj.pagestate = (bool)DBConnect.DBReader["pagestate"];
+            }
         }
-        // Closing the reader frees the shared connection for the next command.
-        DBConnect.DBReader.Close();
+        finally
+        {
+            // Closing the reader frees the shared connection for the next command.
+            DBConnect.DBReader.Close();
+        }
         DBConnect.DBCommand.Parameters.Clear();
         return obj;
     }    
@@ -206,11 +235,17 @@ public class tbPageState
         List<string> lst = new List<string>();
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT DISTINCT {0} FROM tbPageState",dbcolumn), DBConnect.DBConnection);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            while (DBConnect.DBReader.Read())
+            {
+                lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         return lst;
     }        
     /// <summary>

@@ -28,16 +28,28 @@ public class tbPrintState
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", guid);
         DBConnect.DBCommand.Parameters.AddWithValue("@name", name);
         DBConnect.DBCommand.Parameters.AddWithValue("@printstate", printstate);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     public void DeleteBy(string dbcolumn, object val)
     {
         DBConnect.DBCommand.CommandText = string.Format("DELETE FROM tbPrintState WHERE {0} = {1}", dbcolumn, "@" + dbcolumn);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     public static void Fill()

@@ -170,13 +170,12 @@ public class vwAccStatement
         DBConnect.DBCommand.Parameters.Clear();
     }
     /// <summary>
-    /// Performs a LIKE search. Single quotes are removed and each space becomes a wildcard, so
+    /// Performs a LIKE search. Each space becomes a wildcard, so
     /// "cash march" matches "%cash%march%". The words must appear in that order but may have any
     /// text between them.
     /// </summary>
     public static void Fill(string dbcolumn, string keyword)
     {
-        keyword = keyword.Replace("'", "");
         keyword = keyword.Replace(" ", "%");
 
         lstData = new List<vwAccStatement>();
@@ -220,21 +219,27 @@ public class vwAccStatement
         DBConnect.DBCommand.Parameters.AddWithValue($"@{dbcolumn}", val);
 
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-
-        while (DBConnect.DBReader.Read())
+        try
         {
-            item.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-            item.number = (int)DBConnect.DBReader["number"];
-            item.regdate = (DateTime)DBConnect.DBReader["regdate"];
-            item.paytype = (string)DBConnect.DBReader["paytype"];
-            item.note = (string)DBConnect.DBReader["note"];
-            item.amountin = decimal.Parse(DBConnect.DBReader["amountin"].ToString());
-            item.amountout = decimal.Parse(DBConnect.DBReader["amountout"].ToString());
-        }
 
-        // The shared reader is closed before returning, because the connection accepts no other
-        // command while a reader is open, unless multiple active result sets are enabled.
-        DBConnect.DBReader.Close();
+            while (DBConnect.DBReader.Read())
+            {
+                item.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                item.number = (int)DBConnect.DBReader["number"];
+                item.regdate = (DateTime)DBConnect.DBReader["regdate"];
+                item.paytype = (string)DBConnect.DBReader["paytype"];
+                item.note = (string)DBConnect.DBReader["note"];
+                item.amountin = decimal.Parse(DBConnect.DBReader["amountin"].ToString());
+                item.amountout = decimal.Parse(DBConnect.DBReader["amountout"].ToString());
+            }
+        }
+        finally
+        {
+
+            // The shared reader is closed before returning, because the connection accepts no other
+            // command while a reader is open, unless multiple active result sets are enabled.
+            DBConnect.DBReader.Close();
+        }
         DBConnect.DBCommand.Parameters.Clear();
         return item;
     }
@@ -266,12 +271,18 @@ public class vwAccStatement
         DBConnect.DBCommand = new SqlCommand($"SELECT DISTINCT {dbcolumn} FROM vwAccStatement", DBConnect.DBConnection);
 
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-
-        while (DBConnect.DBReader.Read())
+        try
         {
-            lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+
+            while (DBConnect.DBReader.Read())
+            {
+                lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         return lst;
     }
 

@@ -161,12 +161,11 @@ public class vwBarCode
         DBConnect.DBCommand.Parameters.Clear();
     }
     /// <summary>
-    /// Substring search. Quotes are stripped and each space becomes %, so "red 150" becomes the
+    /// Substring search. Each space becomes %, so "red 150" becomes the
     /// pattern "%red%150%". Both parts must appear in that order.
     /// </summary>
     public static void Fill(string dbcolumn, string keyword)
     {
-        keyword = keyword.Replace("'", "");
         keyword = keyword.Replace(" ", "%");
 
         lstData = new List<vwBarCode>();
@@ -215,25 +214,31 @@ public class vwBarCode
         DBConnect.DBCommand.Parameters.AddWithValue($"@{dbcolumn}", val);
 
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-
-        while (DBConnect.DBReader.Read())
+        try
         {
-            item.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-            item.matguid = new Guid(DBConnect.DBReader["matguid"].ToString());
-            item.code = (string)DBConnect.DBReader["code"];
-            item.name = (string)DBConnect.DBReader["name"];
-            item.lotno = (string)DBConnect.DBReader["lotno"];
-            item.company = (string)DBConnect.DBReader["company"];
-            item.dtex = (string)DBConnect.DBReader["dtex"];
-            item.barcode = (string)DBConnect.DBReader["barcode"];
-            item.layerscount = decimal.Parse(DBConnect.DBReader["layerscount"].ToString());
-            item.concount = decimal.Parse(DBConnect.DBReader["concount"].ToString());
-            item.grossweight = decimal.Parse(DBConnect.DBReader["grossweight"].ToString());
-            item.netweight = decimal.Parse(DBConnect.DBReader["netweight"].ToString());
-        }
 
-        // The shared reader must be closed before any other command runs on this connection.
-        DBConnect.DBReader.Close();
+            while (DBConnect.DBReader.Read())
+            {
+                item.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                item.matguid = new Guid(DBConnect.DBReader["matguid"].ToString());
+                item.code = (string)DBConnect.DBReader["code"];
+                item.name = (string)DBConnect.DBReader["name"];
+                item.lotno = (string)DBConnect.DBReader["lotno"];
+                item.company = (string)DBConnect.DBReader["company"];
+                item.dtex = (string)DBConnect.DBReader["dtex"];
+                item.barcode = (string)DBConnect.DBReader["barcode"];
+                item.layerscount = decimal.Parse(DBConnect.DBReader["layerscount"].ToString());
+                item.concount = decimal.Parse(DBConnect.DBReader["concount"].ToString());
+                item.grossweight = decimal.Parse(DBConnect.DBReader["grossweight"].ToString());
+                item.netweight = decimal.Parse(DBConnect.DBReader["netweight"].ToString());
+            }
+        }
+        finally
+        {
+
+            // The shared reader must be closed before any other command runs on this connection.
+            DBConnect.DBReader.Close();
+        }
         DBConnect.DBCommand.Parameters.Clear();
         return item;
     }
@@ -265,12 +270,18 @@ public class vwBarCode
         DBConnect.DBCommand = new SqlCommand($"SELECT DISTINCT {dbcolumn} FROM vwBarCode", DBConnect.DBConnection);
 
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-
-        while (DBConnect.DBReader.Read())
+        try
         {
-            lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+
+            while (DBConnect.DBReader.Read())
+            {
+                lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         return lst;
     }
 

@@ -98,7 +98,7 @@ public class vwBillBodyPrint
         DBConnect.DBCommand.Parameters.AddWithValue("@parentguid", parentguid);
         DBConnect.DBCommand.Parameters.AddWithValue("@matguid", matguid);
         DBConnect.DBCommand.Parameters.AddWithValue("@number", number);
-        DBConnect.DBCommand.Parameters.AddWithValue("@mat", mat);
+        DBConnect.DBCommand.Parameters.AddWithValue("@mat", mat ?? "");
         DBConnect.DBCommand.Parameters.AddWithValue("@qty", qty);
         DBConnect.DBCommand.Parameters.AddWithValue("@qtyout", qtyout);
         DBConnect.DBCommand.Parameters.AddWithValue("@price", price);
@@ -111,28 +111,34 @@ public class vwBillBodyPrint
         DBConnect.DBCommand.Parameters.AddWithValue("@totalnet", totalnet);
         DBConnect.DBCommand.Parameters.AddWithValue("@isfree", isfree);
         DBConnect.DBCommand.Parameters.AddWithValue("@isinstall", isinstall);
-        DBConnect.DBCommand.Parameters.AddWithValue("@note", note);
-        DBConnect.DBCommand.Parameters.AddWithValue("@code", code);
-        DBConnect.DBCommand.Parameters.AddWithValue("@name", name);
-        DBConnect.DBCommand.Parameters.AddWithValue("@typearabic", typearabic);
-        DBConnect.DBCommand.Parameters.AddWithValue("@typeenglish", typeenglish);
-        // A null here is sent as a parameter with no value.
-        DBConnect.DBCommand.Parameters.AddWithValue("@data", data);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        // The command object is shared, so parameters are cleared after each run. Otherwise the
-        // next command would carry stale names and fail on duplicates.
-        DBConnect.DBCommand.Parameters.Clear();
+        DBConnect.DBCommand.Parameters.AddWithValue("@note", note ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@code", code ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@name", name ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@typearabic", typearabic ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@typeenglish", typeenglish ?? "");
+        // A null text or picture is sent empty, since a null value counts as a parameter not supplied.
+        DBConnect.DBCommand.Parameters.AddWithValue("@data", data ?? new byte[0]);
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            // The command object is shared, so parameters are cleared after each run. Otherwise the
+            // next command would carry stale names and fail on duplicates.
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     public void Update()
     {
         // Every column except the key is overwritten, so the object must be fully loaded first.
-        // Otherwise unset fields are written as zero, empty or null.
+        // Otherwise unset fields are written as zero or empty.
         DBConnect.DBCommand.CommandText = "UPDATE vwBillBodyPrint SET parentguid = @parentguid, matguid = @matguid, number = @number, mat = @mat, qty = @qty, qtyout = @qtyout, price = @price, vatpercent = @vatpercent, vat = @vat, pricewithvat = @pricewithvat, discount = @discount, discountpercent = @discountpercent, total = @total, totalnet = @totalnet, isfree = @isfree, isinstall = @isinstall, note = @note, code = @code, name = @name, typearabic = @typearabic, typeenglish = @typeenglish, data = @data WHERE guid = @guid";
         DBConnect.DBCommand.Parameters.AddWithValue("@parentguid", parentguid);
         DBConnect.DBCommand.Parameters.AddWithValue("@matguid", matguid);
         DBConnect.DBCommand.Parameters.AddWithValue("@number", number);
-        DBConnect.DBCommand.Parameters.AddWithValue("@mat", mat);
+        DBConnect.DBCommand.Parameters.AddWithValue("@mat", mat ?? "");
         DBConnect.DBCommand.Parameters.AddWithValue("@qty", qty);
         DBConnect.DBCommand.Parameters.AddWithValue("@qtyout", qtyout);
         DBConnect.DBCommand.Parameters.AddWithValue("@price", price);
@@ -145,25 +151,37 @@ public class vwBillBodyPrint
         DBConnect.DBCommand.Parameters.AddWithValue("@totalnet", totalnet);
         DBConnect.DBCommand.Parameters.AddWithValue("@isfree", isfree);
         DBConnect.DBCommand.Parameters.AddWithValue("@isinstall", isinstall);
-        DBConnect.DBCommand.Parameters.AddWithValue("@note", note);
-        DBConnect.DBCommand.Parameters.AddWithValue("@code", code);
-        DBConnect.DBCommand.Parameters.AddWithValue("@name", name);
-        DBConnect.DBCommand.Parameters.AddWithValue("@typearabic", typearabic);
-        DBConnect.DBCommand.Parameters.AddWithValue("@typeenglish", typeenglish);
-        DBConnect.DBCommand.Parameters.AddWithValue("@data", data);
+        DBConnect.DBCommand.Parameters.AddWithValue("@note", note ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@code", code ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@name", name ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@typearabic", typearabic ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@typeenglish", typeenglish ?? "");
+        DBConnect.DBCommand.Parameters.AddWithValue("@data", data ?? new byte[0]);
         // The key goes last only by layout. SqlClient binds by name, so the order of the Add calls
         // does not matter.
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", guid);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     public void Delete()
     {
         DBConnect.DBCommand.CommandText = "DELETE FROM vwBillBodyPrint WHERE guid = @guid";
         DBConnect.DBCommand.Parameters.AddWithValue("@guid", guid);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     /// <summary>
@@ -175,8 +193,14 @@ public class vwBillBodyPrint
         // ... WHERE number = @number".
         DBConnect.DBCommand.CommandText = string.Format("DELETE FROM vwBillBodyPrint  WHERE {0} = {1}", dbcolumn, "@" + dbcolumn);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
-        DBConnect.DBCommand.ExecuteNonQuery();
-        DBConnect.DBCommand.Parameters.Clear();
+        try
+        {
+            DBConnect.DBCommand.ExecuteNonQuery();
+        }
+        finally
+        {
+            DBConnect.DBCommand.Parameters.Clear();
+        }
     }
 
     public void DeleteALL()
@@ -330,9 +354,6 @@ public class vwBillBodyPrint
 
     public static void Fill(string dbcolumn, string keyword)
     {
-        // Single quotes are stripped from the search text before it is wrapped. A keyword of only
-        // quotes therefore becomes "%%" and matches every row with a non-null value in the column.
-        keyword = keyword.Replace("'", "");
         // Spaces become wildcards, so words match in order with anything between them. For
         // example, "red pen" is sent as "%red%pen%" and matches "red ball pen".
         keyword = keyword.Replace(" ", "%");
@@ -387,37 +408,43 @@ public class vwBillBodyPrint
         // The reader runs on the shared connection and is closed below. Another reader left open
         // on that connection makes this call fail.
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-
-        // Each row read overwrites the same object, so when several rows match, the last one read
-        // is returned. When nothing matches, the caller gets a new object with empty Guids, zero
-        // numbers and null strings, never null.
-        while (DBConnect.DBReader.Read())
+        try
         {
-            obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-            obj.parentguid = new Guid(DBConnect.DBReader["parentguid"].ToString());
-            obj.matguid = new Guid(DBConnect.DBReader["matguid"].ToString());
-            obj.number = (int)DBConnect.DBReader["number"];
-            obj.mat = (string)DBConnect.DBReader["mat"];
-            obj.qty = decimal.Parse(DBConnect.DBReader["qty"].ToString());
-            obj.qtyout = decimal.Parse(DBConnect.DBReader["qtyout"].ToString());
-            obj.price = decimal.Parse(DBConnect.DBReader["price"].ToString());
-            obj.vatpercent = decimal.Parse(DBConnect.DBReader["vatpercent"].ToString());
-            obj.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
-            obj.pricewithvat = decimal.Parse(DBConnect.DBReader["pricewithvat"].ToString());
-            obj.discount = decimal.Parse(DBConnect.DBReader["discount"].ToString());
-            obj.discountpercent = decimal.Parse(DBConnect.DBReader["discountpercent"].ToString());
-            obj.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
-            obj.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
-            obj.isfree = (bool)DBConnect.DBReader["isfree"];
-            obj.isinstall = (bool)DBConnect.DBReader["isinstall"];
-            obj.note = (string)DBConnect.DBReader["note"];
-            obj.code = (string)DBConnect.DBReader["code"];
-            obj.name = (string)DBConnect.DBReader["name"];
-            obj.typearabic = (string)DBConnect.DBReader["typearabic"];
-            obj.typeenglish = (string)DBConnect.DBReader["typeenglish"];
-            obj.data = (byte[])DBConnect.DBReader["data"];
+
+            // Each row read overwrites the same object, so when several rows match, the last one read
+            // is returned. When nothing matches, the caller gets a new object with empty Guids, zero
+            // numbers and null strings, never null.
+            while (DBConnect.DBReader.Read())
+            {
+                obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                obj.parentguid = new Guid(DBConnect.DBReader["parentguid"].ToString());
+                obj.matguid = new Guid(DBConnect.DBReader["matguid"].ToString());
+                obj.number = (int)DBConnect.DBReader["number"];
+                obj.mat = (string)DBConnect.DBReader["mat"];
+                obj.qty = decimal.Parse(DBConnect.DBReader["qty"].ToString());
+                obj.qtyout = decimal.Parse(DBConnect.DBReader["qtyout"].ToString());
+                obj.price = decimal.Parse(DBConnect.DBReader["price"].ToString());
+                obj.vatpercent = decimal.Parse(DBConnect.DBReader["vatpercent"].ToString());
+                obj.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
+                obj.pricewithvat = decimal.Parse(DBConnect.DBReader["pricewithvat"].ToString());
+                obj.discount = decimal.Parse(DBConnect.DBReader["discount"].ToString());
+                obj.discountpercent = decimal.Parse(DBConnect.DBReader["discountpercent"].ToString());
+                obj.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
+                obj.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
+                obj.isfree = (bool)DBConnect.DBReader["isfree"];
+                obj.isinstall = (bool)DBConnect.DBReader["isinstall"];
+                obj.note = (string)DBConnect.DBReader["note"];
+                obj.code = (string)DBConnect.DBReader["code"];
+                obj.name = (string)DBConnect.DBReader["name"];
+                obj.typearabic = (string)DBConnect.DBReader["typearabic"];
+                obj.typeenglish = (string)DBConnect.DBReader["typeenglish"];
+                obj.data = (byte[])DBConnect.DBReader["data"];
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         DBConnect.DBCommand.Parameters.Clear();
         return obj;
     }
@@ -445,14 +472,20 @@ public class vwBillBodyPrint
         // The result is not ordered, and the name is put into the SQL text as given.
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT DISTINCT {0} FROM vwBillBodyPrint", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-
-        while (DBConnect.DBReader.Read())
+        try
         {
-            // Each distinct value is cast to string. The column must be textual and contain no
-            // NULL, or the cast throws.
-            lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+
+            while (DBConnect.DBReader.Read())
+            {
+                // Each distinct value is cast to string. The column must be textual and contain no
+                // NULL, or the cast throws.
+                lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         return lst;
     }
 

@@ -289,32 +289,38 @@ public class vwBills
 		vwBills obj = new vwBills();
 		DBConnect.DBCommand = new SqlCommand(string.Format("SELECT * FROM vwBills WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
 		DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
-		// The reader stays open on the shared connection until the Close below. An exception
-		// inside the loop leaves it open.
+		// The reader stays open on the shared connection until the Close below, which runs even
+		// when a cast inside the loop throws.
 		DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-		while (DBConnect.DBReader.Read())
+		try
 		{
-			obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-			obj.customerguid = new Guid(DBConnect.DBReader["customerguid"].ToString());
-			obj.agentguid = new Guid(DBConnect.DBReader["agentguid"].ToString());
-			obj.billtype = (int)DBConnect.DBReader["billtype"];
-			obj.number = (int)DBConnect.DBReader["number"];
-			obj.regdate = (DateTime)DBConnect.DBReader["regdate"];
-			obj.billtypename = (string)DBConnect.DBReader["billtypename"];
-			obj.customer = (string)DBConnect.DBReader["customer"];
-			obj.phone1 = (string)DBConnect.DBReader["phone1"];
-			obj.phone2 = (string)DBConnect.DBReader["phone2"];
-			obj.agent = (string)DBConnect.DBReader["agent"];
-			obj.offername = (string)DBConnect.DBReader["offername"];
-			obj.address = (string)DBConnect.DBReader["address"];
-			obj.location = (string)DBConnect.DBReader["location"];
-			obj.offerstate = (string)DBConnect.DBReader["offerstate"];
-			obj.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
-			obj.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
-			obj.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
-			obj.note = (string)DBConnect.DBReader["note"];
+			while (DBConnect.DBReader.Read())
+			{
+				obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+				obj.customerguid = new Guid(DBConnect.DBReader["customerguid"].ToString());
+				obj.agentguid = new Guid(DBConnect.DBReader["agentguid"].ToString());
+				obj.billtype = (int)DBConnect.DBReader["billtype"];
+				obj.number = (int)DBConnect.DBReader["number"];
+				obj.regdate = (DateTime)DBConnect.DBReader["regdate"];
+				obj.billtypename = (string)DBConnect.DBReader["billtypename"];
+				obj.customer = (string)DBConnect.DBReader["customer"];
+				obj.phone1 = (string)DBConnect.DBReader["phone1"];
+				obj.phone2 = (string)DBConnect.DBReader["phone2"];
+				obj.agent = (string)DBConnect.DBReader["agent"];
+				obj.offername = (string)DBConnect.DBReader["offername"];
+				obj.address = (string)DBConnect.DBReader["address"];
+				obj.location = (string)DBConnect.DBReader["location"];
+				obj.offerstate = (string)DBConnect.DBReader["offerstate"];
+				obj.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
+				obj.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
+				obj.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
+				obj.note = (string)DBConnect.DBReader["note"];
+			}
 		}
-		DBConnect.DBReader.Close();
+		finally
+		{
+			DBConnect.DBReader.Close();
+		}
 		DBConnect.DBCommand.Parameters.Clear();
 		return obj;
 	}
@@ -340,11 +346,17 @@ public class vwBills
 		List<string> lst = new List<string>();
 		DBConnect.DBCommand = new SqlCommand(string.Format("SELECT DISTINCT {0} FROM vwBills", dbcolumn), DBConnect.DBConnection);
 		DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-		while (DBConnect.DBReader.Read())
+		try
 		{
-			lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+			while (DBConnect.DBReader.Read())
+			{
+				lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+			}
 		}
-		DBConnect.DBReader.Close();
+		finally
+		{
+			DBConnect.DBReader.Close();
+		}
 		return lst;
 	}
 	/// <summary>

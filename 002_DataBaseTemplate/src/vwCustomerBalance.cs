@@ -27,11 +27,7 @@ public class vwCustomerBalance
 	public decimal amountin { get; set; }
 	[DataGUI(GUIName = "المدفوعات", Formatting = "N2", Visibility = true, Width = 100, ControlName = "Txtamountout")]
 	public decimal amountout { get; set; }
-	/// <summary>
-	/// This column's ControlName is the same as the one on amountin. Anything that finds a control
-	/// by ControlName will find the same name for both.
-	/// </summary>
-	[DataGUI(GUIName = "الرصيد", Formatting = "N2", Visibility = true, Width = 100, ControlName = "Txtamountin")]
+	[DataGUI(GUIName = "الرصيد", Formatting = "N2", Visibility = true, Width = 100, ControlName = "Txtbalance")]
 	public decimal balance { get; set; }
 	/// <summary>
 	/// Takes every customer from fnCustomerBalance with both date bounds NULL, and keeps only rows
@@ -180,17 +176,23 @@ public class vwCustomerBalance
 		DBConnect.DBCommand = new SqlCommand(string.Format("SELECT * FROM vwCustomerBalance WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
 		DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
 		DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-		while (DBConnect.DBReader.Read())
+		try
 		{
-			obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-			obj.customer = (string)DBConnect.DBReader["customer"];
-			obj.phone1 = (string)DBConnect.DBReader["phone1"];
-			obj.phone2 = (string)DBConnect.DBReader["phone2"];
-			obj.amountin = decimal.Parse(DBConnect.DBReader["amountin"].ToString());
-			obj.amountout = decimal.Parse(DBConnect.DBReader["amountout"].ToString());
-			obj.balance = decimal.Parse(DBConnect.DBReader["balance"].ToString());
+			while (DBConnect.DBReader.Read())
+			{
+				obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+				obj.customer = (string)DBConnect.DBReader["customer"];
+				obj.phone1 = (string)DBConnect.DBReader["phone1"];
+				obj.phone2 = (string)DBConnect.DBReader["phone2"];
+				obj.amountin = decimal.Parse(DBConnect.DBReader["amountin"].ToString());
+				obj.amountout = decimal.Parse(DBConnect.DBReader["amountout"].ToString());
+				obj.balance = decimal.Parse(DBConnect.DBReader["balance"].ToString());
+			}
 		}
-		DBConnect.DBReader.Close();
+		finally
+		{
+			DBConnect.DBReader.Close();
+		}
 		DBConnect.DBCommand.Parameters.Clear();
 		return obj;
 	}
@@ -215,11 +217,17 @@ public class vwCustomerBalance
 		List<string> lst = new List<string>();
 		DBConnect.DBCommand = new SqlCommand(string.Format("SELECT DISTINCT {0} FROM vwCustomerBalance", dbcolumn), DBConnect.DBConnection);
 		DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-		while (DBConnect.DBReader.Read())
+		try
 		{
-			lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+			while (DBConnect.DBReader.Read())
+			{
+				lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+			}
 		}
-		DBConnect.DBReader.Close();
+		finally
+		{
+			DBConnect.DBReader.Close();
+		}
 		return lst;
 	}
 	/// <summary>

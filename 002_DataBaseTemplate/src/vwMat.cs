@@ -133,9 +133,8 @@ public class vwMat
 
     public static void Fill(string dbcolumn, string keyword)
     {
-        // Quotes are removed and each space becomes a wildcard, so "red tea" matches "%red%tea%"
+        // Each space becomes a wildcard, so "red tea" matches "%red%tea%"
         // in the chosen column.
-        keyword = keyword.Replace("'", "");
         keyword = keyword.Replace(" ", "%");
         lstData = new List<vwMat>();
         dtData = new DataTable();
@@ -150,7 +149,6 @@ public class vwMat
 
     public static void Fill(string dbcolumn, string keyword, string groupname)
     {
-        keyword = keyword.Replace("'", "");
         keyword = keyword.Replace(" ", "%");
         lstData = new List<vwMat>();
         dtData = new DataTable();
@@ -174,13 +172,19 @@ public class vwMat
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT * FROM vwMat WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        // Every matching row overwrites the result, so with several matches the last one read is
-        // returned.
-        while (DBConnect.DBReader.Read())
+        try
         {
-            e = FromValues(c => DBConnect.DBReader[c]);
+            // Every matching row overwrites the result, so with several matches the last one read is
+            // returned.
+            while (DBConnect.DBReader.Read())
+            {
+                e = FromValues(c => DBConnect.DBReader[c]);
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         DBConnect.DBCommand.Parameters.Clear();
         return e;
     }
@@ -201,13 +205,19 @@ public class vwMat
         var e = new List<string>();
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT DISTINCT {0} FROM vwMat", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            // A NULL value in the column makes this cast throw, and only text columns can be
-            // listed.
-            e.Add((string) DBConnect.DBReader[dbcolumn]);
+            while (DBConnect.DBReader.Read())
+            {
+                // A NULL value in the column makes this cast throw, and only text columns can be
+                // listed.
+                e.Add((string) DBConnect.DBReader[dbcolumn]);
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         return e;
     }
 

@@ -292,10 +292,9 @@ public class vwOffersNotify
     /// </summary>
     public static void Fill(string dbcolumn, string keyword)
     {
-        // Single quotes are removed and each space becomes a wildcard, so words match in order
+        // Each space becomes a wildcard, so words match in order
         // with anything between them. For example, "red car" becomes "%red%car%" and matches "red
         // sports car".
-        keyword = keyword.Replace("'", "");
         keyword = keyword.Replace(" ", "%");
         lstData = new List<vwOffersNotify>();
         dtData = new System.Data.DataTable();
@@ -345,31 +344,37 @@ public class vwOffersNotify
         // ExecuteReader needs DBConnection to be already open, unlike the adapter-based Fill
         // overloads.
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            temp.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-            temp.customerguid = new Guid(DBConnect.DBReader["customerguid"].ToString());
-            temp.agentguid = new Guid(DBConnect.DBReader["agentguid"].ToString());
-            temp.billtype = (int)DBConnect.DBReader["billtype"];
-            temp.number = (int)DBConnect.DBReader["number"];
-            temp.regdate = (DateTime)DBConnect.DBReader["regdate"];
-            temp.billtypename = (string)DBConnect.DBReader["billtypename"];
-            temp.customer = (string)DBConnect.DBReader["customer"];
-            temp.phone1 = (string)DBConnect.DBReader["phone1"];
-            temp.phone2 = (string)DBConnect.DBReader["phone2"];
-            temp.agent = (string)DBConnect.DBReader["agent"];
-            temp.offername = (string)DBConnect.DBReader["offername"];
-            temp.address = (string)DBConnect.DBReader["address"];
-            temp.location = (string)DBConnect.DBReader["location"];
-            temp.offerstate = (string)DBConnect.DBReader["offerstate"];
-            temp.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
-            temp.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
-            temp.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
-            temp.daysleft = (int)DBConnect.DBReader["daysleft"];
-            temp.note = (string)DBConnect.DBReader["note"];
+            while (DBConnect.DBReader.Read())
+            {
+                temp.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                temp.customerguid = new Guid(DBConnect.DBReader["customerguid"].ToString());
+                temp.agentguid = new Guid(DBConnect.DBReader["agentguid"].ToString());
+                temp.billtype = (int)DBConnect.DBReader["billtype"];
+                temp.number = (int)DBConnect.DBReader["number"];
+                temp.regdate = (DateTime)DBConnect.DBReader["regdate"];
+                temp.billtypename = (string)DBConnect.DBReader["billtypename"];
+                temp.customer = (string)DBConnect.DBReader["customer"];
+                temp.phone1 = (string)DBConnect.DBReader["phone1"];
+                temp.phone2 = (string)DBConnect.DBReader["phone2"];
+                temp.agent = (string)DBConnect.DBReader["agent"];
+                temp.offername = (string)DBConnect.DBReader["offername"];
+                temp.address = (string)DBConnect.DBReader["address"];
+                temp.location = (string)DBConnect.DBReader["location"];
+                temp.offerstate = (string)DBConnect.DBReader["offerstate"];
+                temp.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
+                temp.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
+                temp.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
+                temp.daysleft = (int)DBConnect.DBReader["daysleft"];
+                temp.note = (string)DBConnect.DBReader["note"];
+            }
         }
-        // The reader must be closed before the shared connection can run its next command.
-        DBConnect.DBReader.Close();
+        finally
+        {
+            // The reader must be closed before the shared connection can run its next command.
+            DBConnect.DBReader.Close();
+        }
         DBConnect.DBCommand.Parameters.Clear();
         return (temp);
     }
@@ -395,11 +400,17 @@ public class vwOffersNotify
         List<string> temp = new List<string>();
         DBConnect.DBCommand = new System.Data.SqlClient.SqlCommand(string.Format("SELECT DISTINCT {0} FROM vwOffersNotify", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            temp.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            while (DBConnect.DBReader.Read())
+            {
+                temp.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         return (temp);
     }
     /// <summary>

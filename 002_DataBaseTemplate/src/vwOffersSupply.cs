@@ -213,8 +213,6 @@ public class vwOffersSupply
     /// </summary>
     public static void Fill(string dbcolumn, string keyword)
     {
-        // Single quotes are removed before the search runs.
-        keyword = keyword.Replace("'", "");
         // Each space becomes a wildcard, so the words must appear in order with anything between
         // them. For example, "red box" becomes "%red%box%" and matches "red metal box".
         keyword = keyword.Replace(" ", "%");
@@ -265,30 +263,36 @@ public class vwOffersSupply
         DBConnect.DBCommand = new SqlCommand(string.Format(@"SELECT * FROM vwOffersSupply WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format(@"@{0}", dbcolumn), val);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            n.guid = new Guid(DBConnect.DBReader[@"guid"].ToString());
-            n.customerguid = new Guid(DBConnect.DBReader[@"customerguid"].ToString());
-            n.agentguid = new Guid(DBConnect.DBReader[@"agentguid"].ToString());
-            n.billtype = (Int32)DBConnect.DBReader[@"billtype"];
-            n.number = (Int32)DBConnect.DBReader[@"number"];
-            n.regdate = (DateTime)DBConnect.DBReader[@"regdate"];
-            n.billtypename = (string)DBConnect.DBReader[@"billtypename"];
-            n.customer = (string)DBConnect.DBReader[@"customer"];
-            n.phone1 = (string)DBConnect.DBReader[@"phone1"];
-            n.phone2 = (string)DBConnect.DBReader[@"phone2"];
-            n.agent = (string)DBConnect.DBReader[@"agent"];
-            n.offername = (string)DBConnect.DBReader[@"offername"];
-            n.address = (string)DBConnect.DBReader[@"address"];
-            n.location = (string)DBConnect.DBReader[@"location"];
-            n.code = (string)DBConnect.DBReader[@"code"];
-            n.name = (string)DBConnect.DBReader[@"name"];
-            n.qty = decimal.Parse(DBConnect.DBReader[@"qty"].ToString());
-            n.qtyout = decimal.Parse(DBConnect.DBReader[@"qtyout"].ToString());
+            while (DBConnect.DBReader.Read())
+            {
+                n.guid = new Guid(DBConnect.DBReader[@"guid"].ToString());
+                n.customerguid = new Guid(DBConnect.DBReader[@"customerguid"].ToString());
+                n.agentguid = new Guid(DBConnect.DBReader[@"agentguid"].ToString());
+                n.billtype = (Int32)DBConnect.DBReader[@"billtype"];
+                n.number = (Int32)DBConnect.DBReader[@"number"];
+                n.regdate = (DateTime)DBConnect.DBReader[@"regdate"];
+                n.billtypename = (string)DBConnect.DBReader[@"billtypename"];
+                n.customer = (string)DBConnect.DBReader[@"customer"];
+                n.phone1 = (string)DBConnect.DBReader[@"phone1"];
+                n.phone2 = (string)DBConnect.DBReader[@"phone2"];
+                n.agent = (string)DBConnect.DBReader[@"agent"];
+                n.offername = (string)DBConnect.DBReader[@"offername"];
+                n.address = (string)DBConnect.DBReader[@"address"];
+                n.location = (string)DBConnect.DBReader[@"location"];
+                n.code = (string)DBConnect.DBReader[@"code"];
+                n.name = (string)DBConnect.DBReader[@"name"];
+                n.qty = decimal.Parse(DBConnect.DBReader[@"qty"].ToString());
+                n.qtyout = decimal.Parse(DBConnect.DBReader[@"qtyout"].ToString());
+            }
         }
-        // The reader is closed before returning because the shared connection is used for the next
-        // command.
-        DBConnect.DBReader.Close();
+        finally
+        {
+            // The reader is closed before returning because the shared connection is used for the next
+            // command.
+            DBConnect.DBReader.Close();
+        }
         DBConnect.DBCommand.Parameters.Clear();
         return n;
     }
@@ -320,11 +324,17 @@ public class vwOffersSupply
         var n = new List<string>();
         DBConnect.DBCommand = new SqlCommand(string.Format(@"SELECT DISTINCT {0} FROM vwOffersSupply", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while (DBConnect.DBReader.Read())
+        try
         {
-            n.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            while (DBConnect.DBReader.Read())
+            {
+                n.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         return n;
     }
     #endregion

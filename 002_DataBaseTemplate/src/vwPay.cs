@@ -225,9 +225,8 @@ public class vwPay
     /// </summary>
     public static void Fill(string dbcolumn, string keyword)
     {
-        // Single quotes are stripped and each space becomes a % wildcard, so "ab cd" is sent as
+        // Each space becomes a % wildcard, so "ab cd" is sent as
         // "%ab%cd%" and matches "ab" followed later by "cd" with anything between.
-        keyword = keyword.Replace("'", "");
         keyword = keyword.Replace(" ", "%");
         lstData = new List<vwPay>();
         dtData = new DataTable();
@@ -268,26 +267,32 @@ public class vwPay
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT * FROM vwPay WHERE {0} = @val", QuoteColumn(dbcolumn)), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue("@val", val);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        // If no row matches, the returned object keeps its defaults (empty Guids, zero amounts,
-        // null strings); if several match, the last row read wins.
-        while (DBConnect.DBReader.Read())
+        try
         {
-            obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-            obj.customerguid = new Guid(DBConnect.DBReader["customerguid"].ToString());
-            obj.paytype = (int)DBConnect.DBReader["paytype"];
-            obj.paytypename = (string)DBConnect.DBReader["paytypename"];
-            obj.paydate = (DateTime)DBConnect.DBReader["paydate"];
-            obj.number = (int)DBConnect.DBReader["number"];
-            obj.customer = (string)DBConnect.DBReader["customer"];
-            obj.CustomerType = (string)DBConnect.DBReader["CustomerType"];
-            obj.cashtype = (string)DBConnect.DBReader["cashtype"];
-            obj.bankname = (string)DBConnect.DBReader["bankname"];
-            obj.amountin = decimal.Parse(DBConnect.DBReader["amountin"].ToString());
-            obj.amountout = decimal.Parse(DBConnect.DBReader["amountout"].ToString());
-            obj.note = (string)DBConnect.DBReader["note"];
+            // If no row matches, the returned object keeps its defaults (empty Guids, zero amounts,
+            // null strings); if several match, the last row read wins.
+            while (DBConnect.DBReader.Read())
+            {
+                obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                obj.customerguid = new Guid(DBConnect.DBReader["customerguid"].ToString());
+                obj.paytype = (int)DBConnect.DBReader["paytype"];
+                obj.paytypename = (string)DBConnect.DBReader["paytypename"];
+                obj.paydate = (DateTime)DBConnect.DBReader["paydate"];
+                obj.number = (int)DBConnect.DBReader["number"];
+                obj.customer = (string)DBConnect.DBReader["customer"];
+                obj.CustomerType = (string)DBConnect.DBReader["CustomerType"];
+                obj.cashtype = (string)DBConnect.DBReader["cashtype"];
+                obj.bankname = (string)DBConnect.DBReader["bankname"];
+                obj.amountin = decimal.Parse(DBConnect.DBReader["amountin"].ToString());
+                obj.amountout = decimal.Parse(DBConnect.DBReader["amountout"].ToString());
+                obj.note = (string)DBConnect.DBReader["note"];
+            }
         }
-        // The reader is closed before returning so the shared connection can run the next command.
-        DBConnect.DBReader.Close();
+        finally
+        {
+            // The reader is closed before returning so the shared connection can run the next command.
+            DBConnect.DBReader.Close();
+        }
         DBConnect.DBCommand.Parameters.Clear();
         return obj;
     }
@@ -314,13 +319,19 @@ public class vwPay
         var lst = new List<string>();
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT DISTINCT {0} FROM vwPay", QuoteColumn(dbcolumn)), DBConnect.DBConnection);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-        while(DBConnect.DBReader.Read())
+        try
         {
-            // The reader column is looked up by the raw name, not the quoted one; the cast to
-            // string throws if the column is not text or holds NULL.
-            lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            while(DBConnect.DBReader.Read())
+            {
+                // The reader column is looked up by the raw name, not the quoted one; the cast to
+                // string throws if the column is not text or holds NULL.
+                lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+            }
         }
-        DBConnect.DBReader.Close();
+        finally
+        {
+            DBConnect.DBReader.Close();
+        }
         return lst;
     }
 

@@ -546,7 +546,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             int row = FocusedRowHandle;
             if (row < 0 || row >= RowCount) return;
             CloseEditor();
-            Table.Rows.Remove(Rows[row].Row);
+            Rows[row].Delete();
         }
 
         public void BestFitColumns()

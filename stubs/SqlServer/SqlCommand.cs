@@ -63,13 +63,15 @@ namespace System.Data.SqlClient
             SqlDataReader reader = null;
             if (statements.Count > 0)
                 Run(statements[statements.Count - 1], cmd => { reader = new SqlDataReader(cmd.ExecuteReader()); return 0; });
-            return reader ?? new SqlDataReader(null);
+            return Connection.Reader = reader ?? new SqlDataReader(null);
         }
 
         List<TSql.Statement> Prepare(string method)
         {
             if (Connection == null) throw new InvalidOperationException(method + ": Connection property has not been initialized.");
             Connection.Opened();
+            if (Connection.Reader != null && !Connection.Reader.IsClosed)
+                throw new InvalidOperationException("There is already an open DataReader associated with this Command which must be closed first.");
             if (Connection.PendingTransaction != null && Transaction != Connection.PendingTransaction)
                 throw new InvalidOperationException(method + " requires the command to have a transaction when the connection assigned to the command is in a pending local transaction.  The Transaction property of the command has not been initialized.");
             return TSql.Translate(CommandText, Function);
@@ -188,6 +190,7 @@ namespace System.Data.SqlClient
                 {
                     SqlParameter parameter = Parameters.Find(name);
                     if (parameter == null) throw new InvalidOperationException(string.Format("Must declare the scalar variable \"{0}\".", m.Value));
+                    if (parameter.Value == null) throw new InvalidOperationException(string.Format("The parameterized query expects the parameter '{0}', which was not supplied.", parameter.ParameterName));
                     cmd.Parameters.Add(new SqliteParameter(name, ToSqlite(parameter.Value)));
                 }
                 return name;

@@ -12,6 +12,8 @@ namespace System.Data.SqlClient
     {
         internal SqliteConnection Inner;
         internal SqlTransaction PendingTransaction;
+        /// <summary>The last reader opened on the connection; while it is open, no other command runs, as without MARS.</summary>
+        internal SqlDataReader Reader;
 
         public SqlConnection(string connectionString)
         {
@@ -90,6 +92,7 @@ namespace System.Data.SqlClient
             if (Inner != null) Inner.Dispose();
             Inner = null;
             PendingTransaction = null;
+            Reader = null;
         }
 
         public void Dispose()
@@ -110,10 +113,11 @@ namespace System.Data.SqlClient
 
         public SqlConnection Connection { get; private set; }
 
+        /// <summary>A commit that fails leaves the transaction to be rolled back.</summary>
         public void Commit()
         {
-            Complete();
             inner.Commit();
+            Complete();
         }
 
         public void Rollback()

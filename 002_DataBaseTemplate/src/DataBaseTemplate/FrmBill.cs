@@ -167,11 +167,10 @@ namespace DataBaseTemplate
                     decimal vat2;
                     decimal.TryParse(gridView1.GetRowCellValue(gridView1.FocusedRowHandle, colvat).ToString(), out vat2);
                     gridView1.SetRowCellValue(gridView1.FocusedRowHandle, colpricewithvat, qty2 * price2 + vat2);
-                    // The discount read above still counts in this total and in the net below,
-                    // even though the two cells after this are set to zero. The row is consistent
-                    // again on the next recalculation.
-                    gridView1.SetRowCellValue(gridView1.FocusedRowHandle, coltotal, (qty2 * price2) - discount);
-                    gridView1.SetRowCellValue(gridView1.FocusedRowHandle, coltotalnet, ((qty2 * price2) + vat2) - discount);                    
+                    // The discount is set to zero just below, so the total and the net leave it
+                    // out, as the VAT above does.
+                    gridView1.SetRowCellValue(gridView1.FocusedRowHandle, coltotal, qty2 * price2);
+                    gridView1.SetRowCellValue(gridView1.FocusedRowHandle, coltotalnet, (qty2 * price2) + vat2);                    
                     // Detached for the same reason as in the quantity case: zeroing the discount
                     // must not start the discount branches.
                     gridView1.CellValueChanged -= gridView1_CellValueChanged;
@@ -616,8 +615,10 @@ namespace DataBaseTemplate
                 bs.MoveLast();
                 FillCmb();
             }
-            // The grid is reloaded from the database whatever the commit result, so it shows what
-            // is actually stored.
+            else
+                return false;
+            // After the commit the grid is reloaded from the database, so it shows what is
+            // actually stored. A failed commit keeps the user's lines to save again.
             FillGrid(tb.guid);
             TxtNumber.Text = tb.number.ToString();
             CmbOfferState.Text = tb.offerstate;
@@ -700,6 +701,8 @@ namespace DataBaseTemplate
                 dirtytracker.MarkAsClean();
                 isNew = false;
             }
+            else
+                return false;
             FillGrid(tb.guid);
             return true;
         }
@@ -816,7 +819,7 @@ namespace DataBaseTemplate
             // Clicks on the material, free and install columns go to the grid unchanged, so a
             // check box toggles with one click. Other cells only take focus, and their editor
             // opens on a double left click.
-            if (FastEditColumns.Any(view.FocusedColumn.FieldName.Equals))
+            if (hi.InRowCell && FastEditColumns.Any(hi.Column.FieldName.Equals))
             {
 
             }
@@ -930,6 +933,8 @@ namespace DataBaseTemplate
                 if (gridView1.FocusedColumn == colmat)
                 {
                     gridView1.DeleteSelectedRows();
+                    // A deleted row that was loaded stays in the table until its changes are accepted.
+                    privatebillBody.AcceptChanges();
                     ReNumberGrid();
                     CalcDiscount();
                     decimal total;
@@ -1183,8 +1188,8 @@ namespace DataBaseTemplate
         }
         private void ShowConfirm()
         {
-            FrmConfirm frm = new FrmConfirm();
-            frm.ShowDialog();
+            using (FrmConfirm frm = new FrmConfirm())
+                frm.ShowDialog();
         }
         /// <summary>
         /// Prepares a report for print, preview, design or PDF. The user needs print permission and
@@ -1240,9 +1245,9 @@ namespace DataBaseTemplate
 
             tbBillHeader.Fill(tb.guid);
             rpt.RegisterData(tbBillHeader.dtData, "billheader");
-            vwBillBody.Fill("Guid", guid);
+            vwBillBody.Fill("parentguid", tb.guid);
             rpt.RegisterData(vwBillBody.dtData, "vwbillbody");
-            tbBillBody.Fill("Guid", guid);
+            tbBillBody.Fill("parentguid", tb.guid);
             rpt.RegisterData(tbBillBody.dtData, "tbbillbody");
             tbCustomer.Fill("guid", tb.customerguid);
             rpt.RegisterData(tbCustomer.dtData, "tbcustomer");
@@ -1629,8 +1634,8 @@ namespace DataBaseTemplate
                 if (sf.ShowDialog() == DialogResult.OK)
                 {
                     pdfExport.Export(rpt, sf.FileName);
-                    FrmConfirm frm = new FrmConfirm();
-                    frm.ShowDialog();
+                    using (FrmConfirm frm = new FrmConfirm())
+                        frm.ShowDialog();
                 }
             }
             
@@ -1818,7 +1823,8 @@ namespace DataBaseTemplate
                         DataRow newRow = dt.NewRow();
                         newRow.ItemArray = oldRow.ItemArray;
                         dt.Rows.Remove(oldRow);
-                        dt.Rows.InsertAt(newRow, insertIndex);
+                        // Below the dragged rows, each removal moves the rows already put back up by one.
+                        dt.Rows.InsertAt(newRow, targetDatasourceRowIndex > sourceHandles[sourceHandles.Length - 1] ? insertIndex - (sourceRows.Count - 1 - i) : insertIndex);
                     }
                     break;
                 case InsertType.After:
@@ -1833,7 +1839,8 @@ namespace DataBaseTemplate
                         DataRow newRow = dt.NewRow();
                         newRow.ItemArray = oldRow.ItemArray;
                         dt.Rows.Remove(oldRow);
-                        dt.Rows.InsertAt(newRow, insertIndex);
+                        // Above the dragged rows, each row goes after the one put back before it.
+                        dt.Rows.InsertAt(newRow, targetDatasourceRowIndex < sourceHandles[0] ? insertIndex + i : insertIndex);
                     }
                     break;
                 default:

@@ -31,7 +31,7 @@ namespace Quotation_Manager
         [DataGUI(GUIName = "discountpercent",Formatting = "N2",Visibility = true,Width = 100,ControlName = "Txtdiscountpercent")]public decimal discountpercent { get; set; }
         [DataGUI(GUIName = "total",Formatting = "N2",Visibility = true,Width = 100,ControlName = "Txttotal")]public decimal total { get; set; }
         [DataGUI(GUIName = "totalnet",Formatting = "N2",Visibility = true,Width = 100,ControlName = "Txttotalnet")]public decimal totalnet { get; set; }
-        [DataGUI(GUIName = "isfree",Formatting = "",Visibility = true,Width = 100,ControlName = "Chkisinstall")]public  bool isfree { get; set; }
+        [DataGUI(GUIName = "isfree",Formatting = "",Visibility = true,Width = 100,ControlName = "Chkisfree")]public  bool isfree { get; set; }
         [DataGUI(GUIName = "isinstall",Formatting = "",Visibility = true,Width = 100,ControlName = "Chkisinstall")]public  bool isinstall { get; set; }
         [DataGUI(GUIName = "note",Formatting = "",Visibility = true,Width = 100,ControlName = "Txtnote")]public string note { get; set; }
 
@@ -132,7 +132,7 @@ namespace Quotation_Manager
             DBConnect.DBCommand.Parameters.AddWithValue("@Guid", guid);
             DBConnect.DBAdapter = new SqlDataAdapter(DBConnect.DBCommand);
             DBConnect.DBAdapter.Fill(privatedatatable);
-            foreach (DataRow dr in dtData.Rows)
+            foreach (DataRow dr in privatedatatable.Rows)
             {
                 var Model = new vwBillBody()
                 {
@@ -206,10 +206,9 @@ namespace Quotation_Manager
         /// </summary>
         public static void Fill(string dbcolumn, string keyword)
         {
-            // Apostrophes are removed. Each space then becomes a wildcard, so the words must
+            // Each space becomes a wildcard, so the words must
             // appear in order but may have text between them. For example, "red pipe" is sent as
             // "%red%pipe%". An empty keyword becomes "%%" and matches every non-null value.
-            keyword = keyword.Replace("'", "");
             keyword = keyword.Replace(" ", "%");
             lstData = new List<vwBillBody>();
             dtData = new System.Data.DataTable();
@@ -258,29 +257,35 @@ namespace Quotation_Manager
             DBConnect.DBCommand = new SqlCommand("SELECT * FROM vwBillBody WHERE " + dbcolumn + " = " + "@" + dbcolumn + "", DBConnect.DBConnection);
             DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
             DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-            while (DBConnect.DBReader.Read())
+            try
             {
-                o.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-                o.parentguid = new Guid(DBConnect.DBReader["parentguid"].ToString());
-                o.matguid = new Guid(DBConnect.DBReader["matguid"].ToString());
-                o.number = (int)DBConnect.DBReader["number"];
-                o.mat = (string)DBConnect.DBReader["mat"];
-                o.qty = decimal.Parse(DBConnect.DBReader["qty"].ToString());
-                o.qtyout = decimal.Parse(DBConnect.DBReader["qtyout"].ToString());
-                o.price = decimal.Parse(DBConnect.DBReader["price"].ToString());
-                o.vatpercent = decimal.Parse(DBConnect.DBReader["vatpercent"].ToString());
-                o.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
-                o.pricewithvat = decimal.Parse(DBConnect.DBReader["pricewithvat"].ToString());
-                o.discount = decimal.Parse(DBConnect.DBReader["discount"].ToString());
-                o.discountpercent = decimal.Parse(DBConnect.DBReader["discountpercent"].ToString());
-                o.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
-                o.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
-                o.isfree = (bool)DBConnect.DBReader["isfree"];
-                o.isinstall = (bool)DBConnect.DBReader["isinstall"];
-                o.note = (string)DBConnect.DBReader["note"];
+                while (DBConnect.DBReader.Read())
+                {
+                    o.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                    o.parentguid = new Guid(DBConnect.DBReader["parentguid"].ToString());
+                    o.matguid = new Guid(DBConnect.DBReader["matguid"].ToString());
+                    o.number = (int)DBConnect.DBReader["number"];
+                    o.mat = (string)DBConnect.DBReader["mat"];
+                    o.qty = decimal.Parse(DBConnect.DBReader["qty"].ToString());
+                    o.qtyout = decimal.Parse(DBConnect.DBReader["qtyout"].ToString());
+                    o.price = decimal.Parse(DBConnect.DBReader["price"].ToString());
+                    o.vatpercent = decimal.Parse(DBConnect.DBReader["vatpercent"].ToString());
+                    o.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
+                    o.pricewithvat = decimal.Parse(DBConnect.DBReader["pricewithvat"].ToString());
+                    o.discount = decimal.Parse(DBConnect.DBReader["discount"].ToString());
+                    o.discountpercent = decimal.Parse(DBConnect.DBReader["discountpercent"].ToString());
+                    o.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
+                    o.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
+                    o.isfree = (bool)DBConnect.DBReader["isfree"];
+                    o.isinstall = (bool)DBConnect.DBReader["isinstall"];
+                    o.note = (string)DBConnect.DBReader["note"];
+                }
             }
-            // The reader must be closed before the next command runs on the same connection.
-            DBConnect.DBReader.Close();
+            finally
+            {
+                // The reader must be closed before the next command runs on the same connection.
+                DBConnect.DBReader.Close();
+            }
             DBConnect.DBCommand.Parameters.Clear();
             return o;
         }
@@ -309,13 +314,19 @@ namespace Quotation_Manager
             List<string> o = new List<string>();
             DBConnect.DBCommand = new SqlCommand("SELECT DISTINCT " + dbcolumn + " FROM vwBillBody", DBConnect.DBConnection);
             DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
-            while (DBConnect.DBReader.Read())
+            try
             {
-                // The reader is indexed by the same name used in the SELECT, so dbcolumn must be a
-                // bare column name without an alias or an expression.
-                o.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+                while (DBConnect.DBReader.Read())
+                {
+                    // The reader is indexed by the same name used in the SELECT, so dbcolumn must be a
+                    // bare column name without an alias or an expression.
+                    o.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+                }
             }
-            DBConnect.DBReader.Close();
+            finally
+            {
+                DBConnect.DBReader.Close();
+            }
             return o;
         }
 
