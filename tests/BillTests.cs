@@ -91,6 +91,8 @@ namespace Tests
                 grid.SetRowCellValue(0, Col(form, "colisfree"), true);
                 form.Call("CalcBillTotal");
                 Assert.Equal(new[] { "80.00", "0.00", "100.00", "0.00" }, new[] { "TxtTotal", "TxtVat", "TxtFreeItems", "TxtTotalNet" }.Select(t => form.Get<TextEdit>(t).Text));
+                grid.SetRowCellValue(0, Col(form, "colprice"), 60m);
+                Assert.Equal(new[] { 0m, 120m, 138m }, new[] { "coldiscount", "coltotal", "coltotalnet" }.Select(c => Cell(form, 0, c)));
             }
         }
 
@@ -155,6 +157,15 @@ namespace Tests
                     form.Call("gridControl1_ProcessGridKey", null, new KeyEventArgs(Keys.Delete));
                 }
                 Assert.Equal(1, grid.RowCount);
+            }
+            using (FrmBill form = Open(0))
+            {
+                form.Get<BindingSource>("bs").Position = 0;
+                Grid(form).FocusedRowHandle = 0;
+                Grid(form).FocusedColumn = Col(form, "colmat");
+                form.Call("gridControl1_ProcessGridKey", null, new KeyEventArgs(Keys.Delete));
+                Assert.Equal(Guid.Empty, Grid(form).GetRowCellValue(0, Col(form, "colmatguid")));
+                form.Call("gridControl1_ProcessGridKey", null, new KeyEventArgs(Keys.Down));
             }
         }
 
@@ -221,6 +232,41 @@ namespace Tests
                 form.Call("BtnDelete_Click", null, EventArgs.Empty);
                 Assert.Equal(0, Count("SELECT COUNT(*) FROM tbBillHeader WHERE guid = '" + data.Quotation.guid + "'"));
                 Assert.Equal(0, Count("SELECT COUNT(*) FROM tbBillBody WHERE parentguid = '" + data.Quotation.guid + "'"));
+            }
+        }
+
+        /// <summary>Makes the commit of a header written with the statement fail, as a lost connection would.</summary>
+        static void FailCommitOf(string statement)
+        {
+            using (var cmd = DBConnect.DBConnection.Inner.CreateCommand())
+            {
+                cmd.CommandText = "PRAGMA foreign_keys = ON; CREATE TABLE IF NOT EXISTS missing (id INTEGER PRIMARY KEY); CREATE TABLE IF NOT EXISTS dangling (id INTEGER REFERENCES missing (id) DEFERRABLE INITIALLY DEFERRED);"
+                    + "CREATE TRIGGER fail" + statement + " AFTER " + statement + " ON tbBillHeader BEGIN INSERT INTO dangling VALUES (1); END";
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void AFailedCommitKeepsTheBillUnsavedWithItsLines()
+        {
+            using (FrmBill form = NewQuotation())
+            using (Dialogs.Answer(DialogResult.Yes, DialogResult.OK))
+            {
+                FailCommitOf("INSERT");
+                Assert.False((bool)form.Call("Add"));
+                Assert.True(form.Get<bool>("isNew"));
+                Assert.Equal("101-Oak door", Grid(form).GetRowCellValue(0, Col(form, "colmat")));
+            }
+            using (FrmBill form = Open(0))
+            using (Dialogs.Answer(DialogResult.Yes, DialogResult.OK))
+            {
+                form.Get<BindingSource>("bs").Position = 0;
+                Grid(form).FocusedRowHandle = 0;
+                Grid(form).SetRowCellValue(0, Col(form, "colqty"), 5m);
+                FailCommitOf("UPDATE");
+                Assert.False((bool)form.Call("Edit"));
+                Assert.Equal(5m, Cell(form, 0, "colqty"));
+                Assert.Equal(2, Count("SELECT qty FROM tbBillBody WHERE parentguid = '" + data.Quotation.guid + "'"));
             }
         }
 
@@ -316,6 +362,9 @@ namespace Tests
                 Pick(form, "TxtSelectAgent", "Om", "BtnSelectAgent_KeyDown");
                 Assert.Equal("Omar", form.Get<ButtonEdit>("TxtSelectAgent").Text);
             }
+            new tbCustomer { guid = Guid.NewGuid(), number = 5, name = "O'Neil" }.Insert();
+            tbCustomer.Fill("name", "o'n", "");
+            Assert.Equal(5, tbCustomer.lstData.Single().number);
         }
     }
 }

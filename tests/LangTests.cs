@@ -46,6 +46,10 @@ namespace Tests
                     Assert.All(main.MainMenuStrip.Items.Cast<ToolStripItem>(), i => Assert.Equal(ToolStripItemPlacement.Main, i.Placement));
                     Assert.Equal("Offer Name", main.Controls.Find("LblOfferName", true)[0].Text);
                     Assert.Equal("Group Card:Code,Name,Notes,Layout File", OpenGroupCardFromTheTree());
+                    var menu = new MenuStrip();
+                    menu.Items.AddRange(new ToolStripItem[] { new ToolStripSeparator(), new ToolStripMenuItem("شجرة المواد") });
+                    Lang.TranslateMenu(menu);
+                    Assert.Equal("Materials Tree", menu.Items[1].Text);
                     main.SetLanguage(0);
                     Assert.Equal("شجرة المواد", main.MainMenuStrip.Items[0].Text);
                     Assert.Equal("اسم العرض", main.Controls.Find("LblOfferName", true)[0].Text);

@@ -103,6 +103,9 @@ namespace Tests
                 Assert.Equal(12.5m, beam.price);
                 Assert.Equal(tbGroups.FindBy("name", "Steel").guid, beam.groupguid);
                 Assert.Equal(Guid.Empty, tbGroups.FindBy("name", "Frames").parentguid);
+                Assert.ThrowsAny<Exception>(() => beam.Insert());
+                new tbMat { guid = Guid.NewGuid(), groupguid = beam.groupguid, code = "2", name = "Rail", typearabic = "", typeenglish = "", note = "" }.Insert();
+                Assert.Equal(5, tbMat.GetCount());
             }
         }
 
@@ -157,6 +160,8 @@ namespace Tests
                 search.Text = "pine";
                 form.Call("BtnSelect_KeyDown", search, new KeyEventArgs(Keys.Return));
                 Assert.Equal("شجرة المواد[1-Doors[3-Inner[301-Pine]]]", Outline(Tree(form).Nodes));
+                tbGroups.Fill("parentguid", data.Doors.guid, "inn");
+                Assert.Equal(inner.guid, tbGroups.lstData.Single().guid);
                 form.Call("BtnSelect_ButtonClick", search, new ButtonPressedEventArgs(new EditorButton(ButtonPredefines.Undo)));
                 Assert.Equal("", search.Text);
                 Assert.Equal("شجرة المواد[1-Doors[101-Oak door,3-Inner[301-Pine]],2-Windows[201-Glass]]", Outline(Tree(form).Nodes));

@@ -45,6 +45,7 @@ namespace Tests
             using (FrmBill form = OpenQuotation())
             {
                 string text = Ready(form).PreparedText();
+                Assert.Equal(new[] { 1, 1 }, new[] { Quotation_Manager.vwBillBody.dtData.Rows.Count, tbBillBody.dtData.Rows.Count });
                 Assert.Contains("Doors رقم 1", text);
                 Assert.Contains("الزبون: Ali 091", text);
                 Assert.Contains("المندوب: Sami", text);

@@ -4,6 +4,8 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xunit;
 
@@ -47,6 +49,9 @@ namespace Tests
         {
             TestDatabase.NewServer();
             Assert.Throws<FileNotFoundException>(() => AppSetting.ReadSetting());
+            using (Stream file = File.Create(AppSetting.SettingFile))
+                new BinaryFormatter().Serialize(file, new System.Collections.ArrayList());
+            Assert.Throws<SerializationException>(() => AppSetting.ReadSetting());
         }
 
         [Fact]
@@ -65,6 +70,7 @@ namespace Tests
                 var list = form.Get<ComboBox>("CmbDataBase");
                 Assert.Equal(new[] { "Alpha", "Beta" }, list.Items.Cast<DataBase>().Select(d => d.Name));
                 Assert.Equal("Alpha", list.Text);
+                Assert.Equal("Alpha", DBConnect.DBConnection.Database);
             }
         }
 

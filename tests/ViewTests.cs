@@ -32,6 +32,7 @@ namespace Tests
                 table.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
             DataRow row = table.Rows.Cast<DataRow>().Single();
             Assert.Equal("201-Glass", row["mat"]);
+            Assert.Equal("201-Glass", vwBillBody.lstData.Single().mat);
             Assert.Equal(new[] { 109m, 90m, 99m }, new[] { "pricewithvat", "total", "totalnet" }.Select(c => Convert.ToDecimal(row[c])));
         }
 
@@ -127,8 +128,28 @@ namespace Tests
             var data = new SampleData();
             vwCustomerBalance.Fill();
             Assert.Equal(new[] { "Ali:-55", "Huda:40" }, vwCustomerBalance.lstData.Select(c => c.customer + ":" + c.balance.ToString("0")).OrderBy(s => s));
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(new System.Windows.Forms.TextBox { Name = "Txtamountin" });
+                form.Controls.Add(new System.Windows.Forms.TextBox { Name = "Txtbalance" });
+                DataGUIAttribute.AssignFormValues(form, vwCustomerBalance.lstData.Single(c => c.customer == "Ali"));
+                Assert.Equal(new[] { "60.00", "-55.00" }, form.Controls.Cast<System.Windows.Forms.Control>().Select(c => c.Text));
+            }
             vwCustomerBalance.Fill(Year, new DateTime(2026, 1, 31));
             Assert.Equal(new[] { "Huda" }, vwCustomerBalance.lstData.Select(c => c.customer));
+        }
+
+        [Fact]
+        public void AReadThatFailsOnAValueLeavesTheConnectionFreeForTheNextCommand()
+        {
+            var data = new SampleData();
+            foreach (Func<object> list in new Func<object>[] { () => vwBills.GetUniqueList("number"), () => vwMat.GetUniqueList("price"), () => vwPay.GetUniqueList("number"),
+                () => vwBarCode.GetUniqueList("layerscount"), () => vwOffersSupply.GetUniqueList("qty"), () => vwOffersNotify.GetUniqueList("number"), () => vwBillBodyPrint.GetUniqueList("qty"),
+                () => vwAccStatement.GetUniqueList("number"), () => vwCustomerBalance.GetUniqueList("balance"), () => vwBillBody.GetUniqueList("qty"), () => tbGroups.GetUniqueList("guid") })
+            {
+                Assert.Throws<InvalidCastException>(() => list());
+                Assert.Equal(3, Convert.ToInt32(TestDatabase.Execute("SELECT COUNT(*) FROM tbBillHeader")));
+            }
         }
 
         [Fact]
