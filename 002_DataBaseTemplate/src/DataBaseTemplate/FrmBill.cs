@@ -550,8 +550,8 @@ namespace DataBaseTemplate
 
         /// <summary>
         /// Saves the form as a new header and its rows. Returns false, saving nothing, when the
-        /// number is a duplicate, when no offer name, customer or agent is chosen, or when the user
-        /// declines. A number of zero or less, or one that is not a number, is replaced by the
+        /// number is a duplicate, when no offer name, customer or agent is chosen, when the user
+        /// declines, or when the commit fails. A number of zero or less, or one that is not a number, is replaced by the
         /// highest number for this offer name and bill type plus one.
         /// </summary>
         private bool Add()
@@ -1815,8 +1815,8 @@ namespace DataBaseTemplate
                     // index is lowered when the target lies after the dragged rows.
                     if (targetDatasourceRowIndex > sourceHandles[sourceHandles.Length - 1])
                         insertIndex = targetDatasourceRowIndex - 1;
-                    // Going backwards puts each earlier row in front of the later ones at the same
-                    // index, so the dragged rows keep their order.
+                    // Going backwards puts each earlier row in front of the later ones, so the
+                    // dragged rows keep their order.
                     for (int i = sourceRows.Count - 1; i >= 0; i--)
                     {
                         DataRow oldRow = sourceRows[i];
