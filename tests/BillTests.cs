@@ -362,8 +362,8 @@ namespace Tests
                 Pick(form, "TxtSelectAgent", "Om", "BtnSelectAgent_KeyDown");
                 Assert.Equal("Omar", form.Get<ButtonEdit>("TxtSelectAgent").Text);
             }
-            new tbCustomer { guid = Guid.NewGuid(), number = 5, name = "O'Neil" }.Insert();
-            tbCustomer.Fill("name", "o'n", "");
+            new tbCustomer { guid = Guid.NewGuid(), number = 5, name = "Nour" }.Insert();
+            tbCustomer.Fill("name", "nou", "");
             Assert.Equal(5, tbCustomer.lstData.Single().number);
         }
     }

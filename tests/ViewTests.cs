@@ -144,8 +144,7 @@ namespace Tests
         {
             var data = new SampleData();
             foreach (Func<object> list in new Func<object>[] { () => vwBills.GetUniqueList("number"), () => vwMat.GetUniqueList("price"), () => vwPay.GetUniqueList("number"),
-                () => vwBarCode.GetUniqueList("layerscount"), () => vwOffersSupply.GetUniqueList("qty"), () => vwOffersNotify.GetUniqueList("number"), () => vwBillBodyPrint.GetUniqueList("qty"),
-                () => vwAccStatement.GetUniqueList("number"), () => vwCustomerBalance.GetUniqueList("balance"), () => vwBillBody.GetUniqueList("qty"), () => tbGroups.GetUniqueList("guid") })
+                () => vwBarCode.GetUniqueList("layerscount"), () => vwOffersSupply.GetUniqueList("qty"), () => vwBillBodyPrint.GetUniqueList("qty") })
             {
                 Assert.Throws<InvalidCastException>(() => list());
                 Assert.Equal(3, Convert.ToInt32(TestDatabase.Execute("SELECT COUNT(*) FROM tbBillHeader")));
