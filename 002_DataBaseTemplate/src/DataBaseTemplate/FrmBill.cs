@@ -1634,8 +1634,7 @@ namespace DataBaseTemplate
                 if (sf.ShowDialog() == DialogResult.OK)
                 {
                     pdfExport.Export(rpt, sf.FileName);
-                    using (FrmConfirm frm = new FrmConfirm())
-                        frm.ShowDialog();
+                    ShowConfirm();
                 }
             }
             
