@@ -119,7 +119,7 @@ namespace Tests
         public void DropRemovesTheDatabaseFromTheServer()
         {
             TestDatabase.Connect("Alpha", "Beta");
-            Updater.InitSchema.StartKillcript("Beta", "UpdateGeneral");
+            Updater.InitSchema.StartKillScript("Beta", "UpdateGeneral");
             new SqlCommand("USE Master; DROP DATABASE [Beta]", DBConnect.DBConnection).ExecuteNonQuery();
             Assert.Equal(new[] { "Alpha" }, Names());
             Assert.Equal("master", DBConnect.DBConnection.Database);

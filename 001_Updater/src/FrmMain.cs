@@ -17,8 +17,8 @@ namespace Updater
         Label LblUpdateHint;
         ComboBox CmbDataBase;
         List<DataBase> lst = new List<DataBase>();
-        GroupBox GrbBox2;
-        GroupBox GrbBox1;
+        GroupBox GrbDataBase;
+        GroupBox GrbServer;
         Label LblPassword;
         Label LblUserName;
         Label LblServerName;
@@ -27,7 +27,7 @@ namespace Updater
         CheckBox CheckBoxWin;
         ComboBox CmbServer;
         Button BtnConnect;
-        Button button1;
+        Button BtnDropDatabase;
         private System.ComponentModel.IContainer components = null;
 
         public FrmMain()
@@ -115,11 +115,10 @@ namespace Updater
 
         private void BtnConnect_Click(object sender, EventArgs e)
         {
-            DBConnect _S;
             if (this.CheckBoxWin.Checked)
-                _S = new DBConnect(this.CmbServer.Text, String.Empty, "", false, false );
+                new DBConnect(this.CmbServer.Text, String.Empty, "", false, false );
             else 
-                _S = new DBConnect (this.CmbServer.Text, String.Empty, this.TxtUserName.Text, this.TxtPassword.Text);
+                new DBConnect (this.CmbServer.Text, String.Empty, this.TxtUserName.Text, this.TxtPassword.Text);
             try
             {
                 DBConnect.DBConnection.Open();
@@ -142,11 +141,11 @@ namespace Updater
             TxtUserName.Enabled = TxtPassword.Enabled = !CheckBoxWin.Checked;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void BtnDropDatabase_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("هل أنت متأكد من حذف قاعدة البيانات ؟" + Environment.NewLine + this.CmbDataBase.Text, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                 return;
-            Updater.InitSchema.StartKillcript(CmbDataBase.Text, "UpdateGeneral");
+            Updater.InitSchema.StartKillScript(CmbDataBase.Text, "UpdateGeneral");
             // Switches to master because a database in use by this connection cannot be dropped;
             // doubling "]" keeps the name inside the brackets.
             DBConnect.DBCommand = new SqlCommand(string.Format("USE Master; DROP DATABASE [{0}]", CmbDataBase.Text.Replace("]", "]]")), DBConnect.DBConnection);
@@ -175,8 +174,8 @@ namespace Updater
             this.BtnUpdate = new System.Windows.Forms.Button();
             this.LblUpdateHint = new System.Windows.Forms.Label();
             this.CmbDataBase = new System.Windows.Forms.ComboBox();
-            this.GrbBox2 = new System.Windows.Forms.GroupBox();
-            this.GrbBox1 = new System.Windows.Forms.GroupBox();
+            this.GrbDataBase = new System.Windows.Forms.GroupBox();
+            this.GrbServer = new System.Windows.Forms.GroupBox();
             this.LblPassword = new System.Windows.Forms.Label();
             this.LblUserName = new System.Windows.Forms.Label();
             this.LblServerName = new System.Windows.Forms.Label();
@@ -185,9 +184,9 @@ namespace Updater
             this.CheckBoxWin = new System.Windows.Forms.CheckBox();
             this.CmbServer = new System.Windows.Forms.ComboBox();
             this.BtnConnect = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
-            this.GrbBox2.SuspendLayout();
-            this.GrbBox1.SuspendLayout();
+            this.BtnDropDatabase = new System.Windows.Forms.Button();
+            this.GrbDataBase.SuspendLayout();
+            this.GrbServer.SuspendLayout();
             this.SuspendLayout();
             // 
             // BtnBackup
@@ -230,31 +229,31 @@ namespace Updater
             this.CmbDataBase.TabIndex = 3;
             this.CmbDataBase.SelectedIndexChanged += new System.EventHandler(this.CmbDataBase_SelectedIndexChanged);
             // 
-            // GrbBox2
+            // GrbDataBase
             // 
-            this.GrbBox2.Controls.Add(this.CmbDataBase);
-            this.GrbBox2.Location = new System.Drawing.Point(38, 162);
-            this.GrbBox2.Name = "GrbBox2";
-            this.GrbBox2.Size = new System.Drawing.Size(220, 51);
-            this.GrbBox2.TabIndex = 4;
-            this.GrbBox2.TabStop = false;
-            this.GrbBox2.Text = "قاعدة البيانات";
+            this.GrbDataBase.Controls.Add(this.CmbDataBase);
+            this.GrbDataBase.Location = new System.Drawing.Point(38, 162);
+            this.GrbDataBase.Name = "GrbDataBase";
+            this.GrbDataBase.Size = new System.Drawing.Size(220, 51);
+            this.GrbDataBase.TabIndex = 4;
+            this.GrbDataBase.TabStop = false;
+            this.GrbDataBase.Text = "قاعدة البيانات";
             // 
-            // GrbBox1
+            // GrbServer
             // 
-            this.GrbBox1.Controls.Add(this.LblPassword);
-            this.GrbBox1.Controls.Add(this.LblUserName);
-            this.GrbBox1.Controls.Add(this.LblServerName);
-            this.GrbBox1.Controls.Add(this.TxtPassword);
-            this.GrbBox1.Controls.Add(this.TxtUserName);
-            this.GrbBox1.Controls.Add(this.CheckBoxWin);
-            this.GrbBox1.Controls.Add(this.CmbServer);
-            this.GrbBox1.Location = new System.Drawing.Point(38, 3);
-            this.GrbBox1.Name = "GrbBox1";
-            this.GrbBox1.Size = new System.Drawing.Size(220, 124);
-            this.GrbBox1.TabIndex = 5;
-            this.GrbBox1.TabStop = false;
-            this.GrbBox1.Text = "المخدم";
+            this.GrbServer.Controls.Add(this.LblPassword);
+            this.GrbServer.Controls.Add(this.LblUserName);
+            this.GrbServer.Controls.Add(this.LblServerName);
+            this.GrbServer.Controls.Add(this.TxtPassword);
+            this.GrbServer.Controls.Add(this.TxtUserName);
+            this.GrbServer.Controls.Add(this.CheckBoxWin);
+            this.GrbServer.Controls.Add(this.CmbServer);
+            this.GrbServer.Location = new System.Drawing.Point(38, 3);
+            this.GrbServer.Name = "GrbServer";
+            this.GrbServer.Size = new System.Drawing.Size(220, 124);
+            this.GrbServer.TabIndex = 5;
+            this.GrbServer.TabStop = false;
+            this.GrbServer.Text = "المخدم";
             // 
             // LblPassword
             // 
@@ -335,30 +334,30 @@ namespace Updater
             this.BtnConnect.UseVisualStyleBackColor = true;
             this.BtnConnect.Click += new System.EventHandler(this.BtnConnect_Click);
             // 
-            // button1
+            // BtnDropDatabase
             // 
-            this.button1.BackColor = System.Drawing.Color.DarkRed;
-            this.button1.ForeColor = System.Drawing.Color.White;
-            this.button1.Location = new System.Drawing.Point(49, 305);
-            this.button1.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(193, 28);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "حذف قاعدة البيانات";
-            this.button1.UseVisualStyleBackColor = false;
-            this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.BtnDropDatabase.BackColor = System.Drawing.Color.DarkRed;
+            this.BtnDropDatabase.ForeColor = System.Drawing.Color.White;
+            this.BtnDropDatabase.Location = new System.Drawing.Point(49, 305);
+            this.BtnDropDatabase.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+            this.BtnDropDatabase.Name = "BtnDropDatabase";
+            this.BtnDropDatabase.Size = new System.Drawing.Size(193, 28);
+            this.BtnDropDatabase.TabIndex = 1;
+            this.BtnDropDatabase.Text = "حذف قاعدة البيانات";
+            this.BtnDropDatabase.UseVisualStyleBackColor = false;
+            this.BtnDropDatabase.Visible = false;
+            this.BtnDropDatabase.Click += new System.EventHandler(this.BtnDropDatabase_Click);
             // 
             // FrmMain
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(274, 368);
-            this.Controls.Add(this.GrbBox2);
-            this.Controls.Add(this.GrbBox1);
+            this.Controls.Add(this.GrbDataBase);
+            this.Controls.Add(this.GrbServer);
             this.Controls.Add(this.BtnConnect);
             this.Controls.Add(this.LblUpdateHint);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.BtnDropDatabase);
             this.Controls.Add(this.BtnUpdate);
             this.Controls.Add(this.BtnBackup);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -370,9 +369,9 @@ namespace Updater
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "تحديث قاعدة البيانات";
             this.Load += new System.EventHandler(this.FrmMain_Load);
-            this.GrbBox2.ResumeLayout(false);
-            this.GrbBox1.ResumeLayout(false);
-            this.GrbBox1.PerformLayout();
+            this.GrbDataBase.ResumeLayout(false);
+            this.GrbServer.ResumeLayout(false);
+            this.GrbServer.PerformLayout();
             this.ResumeLayout(false);
         }
     }

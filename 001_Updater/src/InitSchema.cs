@@ -34,7 +34,7 @@ namespace Updater
         /// Runs the kill resource on the database, ending the other sessions that use it; name is the
         /// title under which a failure is shown.
         /// </summary>
-        public static void StartKillcript(string database, string name)
+        public static void StartKillScript(string database, string name)
         {
             try
             {
