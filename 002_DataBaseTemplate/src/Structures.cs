@@ -32,8 +32,7 @@ public class Settings
             bformatter.Binder = new PlainValues();
             foreach (PropertyInfo pi in Class.GetType().GetProperties())
             {
-                Object c3 = (Object)bformatter.Deserialize(RdStream);
-                pi.SetValue(Class, c3, null);
+                pi.SetValue(Class, bformatter.Deserialize(RdStream), null);
             }
             RdStream.Close();
         }
@@ -47,7 +46,7 @@ public class Settings
                 BinaryFormatter bformatter = new BinaryFormatter();
                 foreach (PropertyInfo pi in Class.GetType().GetProperties())
                 {
-                    bformatter.Serialize(WriteStream, (Object)pi.GetValue(Class, null));
+                    bformatter.Serialize(WriteStream, pi.GetValue(Class, null));
                 }
                 WriteStream.Close();
             }

@@ -50,7 +50,6 @@ namespace DataBaseTemplate
             InitializeComponent();
             this.Icon = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
             dirtytracker = new DirtyTracker(this);
-            this.Icon = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
             this.guid = guid;
             this.billtype = billtype;
             this.offername = offername;
@@ -85,12 +84,12 @@ namespace DataBaseTemplate
             if (headerstate == null||headerstate.guid.Equals(Guid.Empty))
                 ChkHeaderFooter.Checked = false;
             else
-                ChkHeaderFooter.Checked = (bool)headerstate.printstate;
+                ChkHeaderFooter.Checked = headerstate.printstate;
             tbPrintState flystate = tbPrintState.lstData.Where(x => x.name == "fly").FirstOrDefault();
             if (flystate == null || flystate.guid.Equals(Guid.Empty))
                 ChkShowFly.Checked = false;
             else
-                ChkShowFly.Checked = (bool)flystate.printstate;
+                ChkShowFly.Checked = flystate.printstate;
             repositoryItemCheckEdit1.CheckedChanged += RepositoryItemCheckEdit1_CheckedChanged;
             HandleBehaviorDragDropEvents();           
         }
@@ -115,12 +114,12 @@ namespace DataBaseTemplate
             {
                 BtnAdd.PerformClick();
             }
-            else if (keyData == (Keys.Control | Keys.Space | Keys.LButton | Keys.RButton | Keys.MButton))
+            else if (keyData == (Keys.Control | Keys.Right))
             {
                 dataNavigator1.Focus();
                 bs.MoveNext();
             }
-            else if (keyData == (Keys.Control | Keys.Space | Keys.LButton | Keys.MButton))
+            else if (keyData == (Keys.Control | Keys.Left))
             {
                 dataNavigator1.Focus();
                 bs.MovePrevious();
@@ -158,7 +157,7 @@ namespace DataBaseTemplate
                     gridView1.CellValueChanged += gridView1_CellValueChanged;
                     break;
                 case "colprice":
-                    decimal qty2, price2, discount, discountpercent, vatpercent2;
+                    decimal qty2, price2, discount, vatpercent2;
                     decimal.TryParse(gridView1.GetRowCellValue(gridView1.FocusedRowHandle, colqty).ToString(), out qty2);
                     decimal.TryParse(gridView1.GetRowCellValue(gridView1.FocusedRowHandle, colprice).ToString(), out price2);
                     decimal.TryParse(gridView1.GetRowCellValue(gridView1.FocusedRowHandle, coldiscount).ToString(), out discount);
@@ -1115,8 +1114,7 @@ namespace DataBaseTemplate
         {
             vwMat curobj = new vwMat();
             int rowhandle = gridView1.FocusedRowHandle;
-            string name = keyword;
-            vwMat.Fill("name",name,CmbOfferName.Text);
+            vwMat.Fill("name",keyword,CmbOfferName.Text);
             if (vwMat.dtData.Rows.Count == 1)
             {
                 curobj = vwMat.FindBy("guid", new Guid(vwMat.dtData.Rows[0]["guid"].ToString()));
@@ -1270,7 +1268,7 @@ namespace DataBaseTemplate
                 }
                 else
                 {
-                    rpt.Pages[i].Visible = (bool)tbpagestate.pagestate;
+                    rpt.Pages[i].Visible = tbpagestate.pagestate;
                 }
             }
             return true;
@@ -1517,15 +1515,10 @@ namespace DataBaseTemplate
         }
 
         /// <summary>
-        /// Clears the extra amount fields and recalculates. The discount and total it reads are not
-        /// used.
+        /// Clears the extra amount fields and recalculates.
         /// </summary>
         private void CalcDiscount()
         {
-            decimal discount;
-            decimal.TryParse(TxtDiscount.Text, out discount);
-            decimal total;
-            decimal.TryParse(TxtTotal.Text, out total);
             TxtExtra.Text = TxtExtraPercent.Text = string.Empty;
             CalcBillTotal();
         }
@@ -1667,7 +1660,7 @@ namespace DataBaseTemplate
                 }
                 else
                 {
-                    chk.Checked = (bool)pagestate.pagestate;
+                    chk.Checked = pagestate.pagestate;
                 }
                 chk.CheckedChanged += Chk_CheckedChanged;
                 popupMenu1.AddItem(chk);
