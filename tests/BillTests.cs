@@ -45,7 +45,7 @@ namespace Tests
         static FrmBill NewQuotation()
         {
             FrmBill form = Open(0);
-            Pick(form, "TxtSelectEmployee", "Al", "BtnSelect_KeyDown");
+            Pick(form, "TxtSelectCustomer", "Al", "BtnSelectCustomer_KeyDown");
             Pick(form, "TxtSelectAgent", "Sa", "BtnSelectAgent_KeyDown");
             AddLine(form, "oak");
             return form;
@@ -61,14 +61,14 @@ namespace Tests
         {
             using (FrmBill form = NewQuotation())
             {
-                Assert.Equal("Ali", form.Get<ButtonEdit>("TxtSelectEmployee").Text);
+                Assert.Equal("Ali", form.Get<ButtonEdit>("TxtSelectCustomer").Text);
                 Assert.Equal("Sami", form.Get<ButtonEdit>("TxtSelectAgent").Text);
                 Assert.Equal(2, Grid(form).RowCount);
                 Assert.Equal("101-Oak door", Grid(form).GetRowCellValue(0, Col(form, "colmat")));
                 Assert.Equal(new[] { 1m, 100m, 15m, 15m, 115m }, new[] { "colqty", "colprice", "colvatpercent", "colvat", "coltotalnet" }.Select(c => Cell(form, 0, c)));
                 Assert.Equal("115.00", form.Get<TextEdit>("TxtTotalNet").Text);
-                form.Call("BtnSelect_KeyDown", form.Get<ButtonEdit>("TxtSelectEmployee"), new KeyEventArgs(Keys.Delete));
-                Assert.Equal("", form.Get<ButtonEdit>("TxtSelectEmployee").Text);
+                form.Call("BtnSelectCustomer_KeyDown", form.Get<ButtonEdit>("TxtSelectCustomer"), new KeyEventArgs(Keys.Delete));
+                Assert.Equal("", form.Get<ButtonEdit>("TxtSelectCustomer").Text);
             }
         }
 
@@ -293,7 +293,7 @@ namespace Tests
             using (FrmBill form = Open(0))
             {
                 form.Get<BindingSource>("bs").MoveFirst();
-                Assert.Equal("Ali", form.Get<ButtonEdit>("TxtSelectEmployee").Text);
+                Assert.Equal("Ali", form.Get<ButtonEdit>("TxtSelectCustomer").Text);
                 Assert.Equal(1, Grid(form).RowCount);
                 form.Get<TextEdit>("TxtAddress").Text = "changed";
                 using (var dialogs = Dialogs.Answer(DialogResult.Cancel))

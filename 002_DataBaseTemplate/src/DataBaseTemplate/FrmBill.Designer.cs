@@ -97,7 +97,7 @@ namespace DataBaseTemplate
             this.TxtPayment = new DevExpress.XtraEditors.MemoEdit();
             this.TxtSelectAgent = new DevExpress.XtraEditors.ButtonEdit();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
-            this.TxtSelectEmployee = new DevExpress.XtraEditors.ButtonEdit();
+            this.TxtSelectCustomer = new DevExpress.XtraEditors.ButtonEdit();
             this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
             this.CmbOfferName = new DevExpress.XtraEditors.ComboBoxEdit();
             this.CmbOfferState = new DevExpress.XtraEditors.ComboBoxEdit();
@@ -109,7 +109,7 @@ namespace DataBaseTemplate
             this.labelControl17 = new DevExpress.XtraEditors.LabelControl();
             this.TxtAddress = new DevExpress.XtraEditors.TextEdit();
             this.labelControl8 = new DevExpress.XtraEditors.LabelControl();
-            this.LblImportLic = new DevExpress.XtraEditors.LabelControl();
+            this.LblAddress = new DevExpress.XtraEditors.LabelControl();
             this.TxtNotifyBefore = new DevExpress.XtraEditors.TextEdit();
             this.LblDay = new DevExpress.XtraEditors.LabelControl();
             this.LblNotify = new DevExpress.XtraEditors.LabelControl();
@@ -154,7 +154,7 @@ namespace DataBaseTemplate
             this.PnlTop.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.TxtPayment.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.TxtSelectAgent.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.TxtSelectEmployee.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.TxtSelectCustomer.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.CmbOfferName.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.CmbOfferState.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dtEndDate.Properties.CalendarTimeProperties)).BeginInit();
@@ -878,7 +878,7 @@ namespace DataBaseTemplate
             this.PnlTop.Controls.Add(this.TxtPayment);
             this.PnlTop.Controls.Add(this.TxtSelectAgent);
             this.PnlTop.Controls.Add(this.labelControl1);
-            this.PnlTop.Controls.Add(this.TxtSelectEmployee);
+            this.PnlTop.Controls.Add(this.TxtSelectCustomer);
             this.PnlTop.Controls.Add(this.labelControl2);
             this.PnlTop.Controls.Add(this.CmbOfferName);
             this.PnlTop.Controls.Add(this.CmbOfferState);
@@ -894,7 +894,7 @@ namespace DataBaseTemplate
             this.PnlTop.Controls.Add(this.labelControl17);
             this.PnlTop.Controls.Add(this.TxtAddress);
             this.PnlTop.Controls.Add(this.labelControl8);
-            this.PnlTop.Controls.Add(this.LblImportLic);
+            this.PnlTop.Controls.Add(this.LblAddress);
             this.PnlTop.Controls.Add(this.TxtNotifyBefore);
             this.PnlTop.Controls.Add(this.LblDay);
             this.PnlTop.Controls.Add(this.LblNotify);
@@ -942,19 +942,19 @@ namespace DataBaseTemplate
             this.labelControl1.TabIndex = 16;
             this.labelControl1.Text = "المندوب";
             // 
-            // TxtSelectEmployee
+            // TxtSelectCustomer
             // 
-            this.TxtSelectEmployee.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.TxtSelectEmployee.Location = new System.Drawing.Point(530, 6);
-            this.TxtSelectEmployee.Name = "TxtSelectEmployee";
-            this.TxtSelectEmployee.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            this.TxtSelectCustomer.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.TxtSelectCustomer.Location = new System.Drawing.Point(530, 6);
+            this.TxtSelectCustomer.Name = "TxtSelectCustomer";
+            this.TxtSelectCustomer.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Search),
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Clear)});
-            this.TxtSelectEmployee.Size = new System.Drawing.Size(256, 20);
-            this.TxtSelectEmployee.TabIndex = 4;
-            this.TxtSelectEmployee.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.BtnSelect_ButtonClick);
-            this.TxtSelectEmployee.EditValueChanged += new System.EventHandler(this.BtnSelect_EditValueChanged);
-            this.TxtSelectEmployee.KeyDown += new System.Windows.Forms.KeyEventHandler(this.BtnSelect_KeyDown);
+            this.TxtSelectCustomer.Size = new System.Drawing.Size(256, 20);
+            this.TxtSelectCustomer.TabIndex = 4;
+            this.TxtSelectCustomer.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.BtnSelectCustomer_ButtonClick);
+            this.TxtSelectCustomer.EditValueChanged += new System.EventHandler(this.BtnSelectCustomer_EditValueChanged);
+            this.TxtSelectCustomer.KeyDown += new System.Windows.Forms.KeyEventHandler(this.BtnSelectCustomer_KeyDown);
             // 
             // labelControl2
             // 
@@ -1067,14 +1067,14 @@ namespace DataBaseTemplate
             this.labelControl8.TabIndex = 6;
             this.labelControl8.Text = "عدد أيام التوريد";
             // 
-            // LblImportLic
+            // LblAddress
             // 
-            this.LblImportLic.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.LblImportLic.Location = new System.Drawing.Point(1104, 61);
-            this.LblImportLic.Name = "LblImportLic";
-            this.LblImportLic.Size = new System.Drawing.Size(31, 13);
-            this.LblImportLic.TabIndex = 6;
-            this.LblImportLic.Text = "العنوان";
+            this.LblAddress.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.LblAddress.Location = new System.Drawing.Point(1104, 61);
+            this.LblAddress.Name = "LblAddress";
+            this.LblAddress.Size = new System.Drawing.Size(31, 13);
+            this.LblAddress.TabIndex = 6;
+            this.LblAddress.Text = "العنوان";
             // 
             // TxtNotifyBefore
             // 
@@ -1161,8 +1161,8 @@ namespace DataBaseTemplate
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "عرض سعر";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmReadyItems_FormClosing);
-            this.Load += new System.EventHandler(this.FrmReadyItems_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmBill_FormClosing);
+            this.Load += new System.EventHandler(this.FrmBill_Load);
             ((System.ComponentModel.ISupportInitialize)(this.PnlMain)).EndInit();
             this.PnlMain.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();
@@ -1199,7 +1199,7 @@ namespace DataBaseTemplate
             this.PnlTop.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.TxtPayment.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.TxtSelectAgent.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.TxtSelectEmployee.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.TxtSelectCustomer.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.CmbOfferName.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.CmbOfferState.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dtEndDate.Properties.CalendarTimeProperties)).EndInit();
@@ -1261,10 +1261,10 @@ namespace DataBaseTemplate
         private DevExpress.XtraEditors.LabelControl LblState;
         private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit BtnRowPrintItem;
         private DevExpress.XtraEditors.TextEdit TxtAddress;
-        private DevExpress.XtraEditors.LabelControl LblImportLic;
+        private DevExpress.XtraEditors.LabelControl LblAddress;
         private DevExpress.XtraGrid.Columns.GridColumn colvatpercent;
         private DevExpress.XtraEditors.LabelControl LblOfferName;
-        private DevExpress.XtraEditors.ButtonEdit TxtSelectEmployee;
+        private DevExpress.XtraEditors.ButtonEdit TxtSelectCustomer;
         private DevExpress.XtraEditors.LabelControl labelControl2;
         private DevExpress.XtraEditors.ButtonEdit TxtSelectAgent;
         private DevExpress.XtraEditors.LabelControl labelControl1;

@@ -372,7 +372,7 @@ namespace DataBaseTemplate
             }
         }
 
-        private void FrmReadyItems_Load(object sender, EventArgs e)
+        private void FrmBill_Load(object sender, EventArgs e)
         {
             InitBinding();
             if (isNew)
@@ -438,8 +438,8 @@ namespace DataBaseTemplate
                 // from the text.
                 TxtSelectAgent.Text = agent.name;
                 TxtSelectAgent.Tag = agent;
-                TxtSelectEmployee.Text = customer.name;
-                TxtSelectEmployee.Tag = customer;
+                TxtSelectCustomer.Text = customer.name;
+                TxtSelectCustomer.Tag = customer;
                 CmbOfferName.Text = offername;
                 FillGrid(curobj.guid);
                 CalcDiscount();
@@ -465,8 +465,8 @@ namespace DataBaseTemplate
         {
             DataGUIAttribute.AssignFormValues(this, new tbBillHeader());
             DataGUIAttribute.ClearFormControls(this, new tbBillHeader());
-            TxtSelectEmployee.Text = TxtSelectAgent.Text = string.Empty;
-            TxtSelectAgent.Tag = TxtSelectEmployee.Tag = new tbCustomer();
+            TxtSelectCustomer.Text = TxtSelectAgent.Text = string.Empty;
+            TxtSelectAgent.Tag = TxtSelectCustomer.Tag = new tbCustomer();
             CalcBillTotal();
             CmbOfferState.Text = "قيد التنفيذ";
             CmbOfferName.Text = offername;
@@ -582,7 +582,7 @@ namespace DataBaseTemplate
                 return false;
             }
             tb.billtype = billtype;
-            tbCustomer customer = (tbCustomer)(TxtSelectEmployee.Tag);
+            tbCustomer customer = (tbCustomer)(TxtSelectCustomer.Tag);
             if (customer.guid.Equals(Guid.Empty))
             {
                 MessageBox.Show("لم يتم إختيار الزبون", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -670,7 +670,7 @@ namespace DataBaseTemplate
                 return false;
             }
             tb.number = num;
-            tbCustomer customer = (tbCustomer)(TxtSelectEmployee.Tag);
+            tbCustomer customer = (tbCustomer)(TxtSelectCustomer.Tag);
             if (customer.guid.Equals(Guid.Empty))
             {
                 MessageBox.Show("لم يتم إختيار الزبون", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1293,10 +1293,9 @@ namespace DataBaseTemplate
             if (Readyreport(rpt))
                 rpt.Show();
         }
-        private void FrmReadyItems_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmBill_FormClosing(object sender, FormClosingEventArgs e)
         {
-            bool cancel = SimulatExit();
-            e.Cancel = cancel;
+            e.Cancel = CancelClosing();
         }
 
         /// <summary>
@@ -1304,7 +1303,7 @@ namespace DataBaseTemplate
         /// through Add or Edit and keeps the form open if the save fails. No closes and drops the
         /// changes.
         /// </summary>
-        private bool SimulatExit()
+        private bool CancelClosing()
         {
             if (dirtytracker.IsDirty)
             {
@@ -1339,7 +1338,7 @@ namespace DataBaseTemplate
         /// Same lookup pattern as SelectMat, limited to customer accounts. When nothing is picked
         /// the editor returns to the customer already in Tag.
         /// </summary>
-        private void SelectGroup(string keyword, DevExpress.XtraEditors.ButtonEdit buttonedit)
+        private void SelectCustomer(string keyword, DevExpress.XtraEditors.ButtonEdit buttonedit)
         {
             tbCustomer curobj = new tbCustomer();
             tbCustomer.Fill("name", keyword,"زبون");
@@ -1379,12 +1378,12 @@ namespace DataBaseTemplate
                 buttonedit.Tag = curobj;
             }
         }
-        private void BtnSelect_KeyDown(object sender, KeyEventArgs e)
+        private void BtnSelectCustomer_KeyDown(object sender, KeyEventArgs e)
         {
             ButtonEdit buttonedit = sender as ButtonEdit;
             if (e.KeyCode == Keys.Return)
             {
-                SelectGroup(buttonedit.Text,buttonedit);
+                SelectCustomer(buttonedit.Text,buttonedit);
             }
             else if (e.KeyCode == Keys.Delete)
             {
@@ -1397,7 +1396,7 @@ namespace DataBaseTemplate
         /// Emptying the text also resets Tag, so a cleared field cannot still supply the earlier
         /// customer when saving.
         /// </summary>
-        private void BtnSelect_EditValueChanged(object sender, EventArgs e)
+        private void BtnSelectCustomer_EditValueChanged(object sender, EventArgs e)
         {
             ButtonEdit buttonedit = sender as ButtonEdit;
             if (buttonedit.Text.Equals(string.Empty))
@@ -1406,12 +1405,12 @@ namespace DataBaseTemplate
             }
         }
 
-        private void BtnSelect_ButtonClick(object sender, ButtonPressedEventArgs e)
+        private void BtnSelectCustomer_ButtonClick(object sender, ButtonPressedEventArgs e)
         {
             ButtonEdit buttonedit = (ButtonEdit)sender;
             if (e.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Search)
             {
-                SelectGroup(buttonedit.Text, buttonedit);
+                SelectCustomer(buttonedit.Text, buttonedit);
             }
             else if (e.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Plus)
             {
@@ -1424,7 +1423,7 @@ namespace DataBaseTemplate
         }
 
         /// <summary>
-        /// Same as SelectGroup, limited to sales agents.
+        /// Same as SelectCustomer, limited to sales agents.
         /// </summary>
         private void SelectAgent(string keyword, DevExpress.XtraEditors.ButtonEdit buttonedit)
         {
