@@ -158,11 +158,11 @@ namespace Tests
             {
                 var search = form.Get<ButtonEdit>("TxtSearch");
                 search.Text = "pine";
-                form.Call("BtnSelect_KeyDown", search, new KeyEventArgs(Keys.Return));
+                form.Call("TxtSearch_KeyDown", search, new KeyEventArgs(Keys.Return));
                 Assert.Equal("شجرة المواد[1-Doors[3-Inner[301-Pine]]]", Outline(Tree(form).Nodes));
                 tbGroups.Fill("parentguid", data.Doors.guid, "inn");
                 Assert.Equal(inner.guid, tbGroups.lstData.Single().guid);
-                form.Call("BtnSelect_ButtonClick", search, new ButtonPressedEventArgs(new EditorButton(ButtonPredefines.Undo)));
+                form.Call("TxtSearch_ButtonClick", search, new ButtonPressedEventArgs(new EditorButton(ButtonPredefines.Undo)));
                 Assert.Equal("", search.Text);
                 Assert.Equal("شجرة المواد[1-Doors[101-Oak door,3-Inner[301-Pine]],2-Windows[201-Glass]]", Outline(Tree(form).Nodes));
             }

@@ -139,7 +139,7 @@ public class Lang
 
                     }else if (c.GetType().Equals(typeof(ToolStrip)))
                     {
-                        TranslateToolStip((ToolStrip)c);
+                        TranslateToolStrip((ToolStrip)c);
 
                     }
                     else if (c.GetType().Equals(typeof(RibbonControl)))
@@ -227,7 +227,7 @@ public class Lang
             if (t.Text.Trim().Length>0)t.Text = Lang.GetTranslate(t.Text);
         }
     }
-    public static void TranslateToolStipSplitButton(ToolStripSplitButton toolstripsplitbutton)
+    public static void TranslateToolStripSplitButton(ToolStripSplitButton toolstripsplitbutton)
     {
         toolstripsplitbutton.Text = Lang.GetTranslate(toolstripsplitbutton.Text);
         foreach (ToolStripItem t in toolstripsplitbutton.DropDownItems)
@@ -235,7 +235,7 @@ public class Lang
             t.Text = Lang.GetTranslate(t.Text);
         }
     }
-    private static void TranslateToolStip(ToolStrip toolstrips)
+    private static void TranslateToolStrip(ToolStrip toolstrips)
     {
         foreach (ToolStripItem ts in toolstrips.Items)
         {
@@ -248,10 +248,10 @@ public class Lang
         {
             if (ts.GetType().Equals(typeof(ToolStripSplitButton)))
             {
-                ToolStripSplitButton aa = (ToolStripSplitButton)ts;
-                foreach (ToolStripItem au in aa.DropDownItems)
+                ToolStripSplitButton splitbutton = (ToolStripSplitButton)ts;
+                foreach (ToolStripItem item in splitbutton.DropDownItems)
                 {
-                    au.Text = GetTranslate(au.Text);
+                    item.Text = GetTranslate(item.Text);
                 }
             } 
                 ts.Text = GetTranslate(ts.Text);

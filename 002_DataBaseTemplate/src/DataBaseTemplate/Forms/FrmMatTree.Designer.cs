@@ -84,9 +84,9 @@ namespace DataBaseTemplate.Forms
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Undo)});
             this.TxtSearch.Size = new System.Drawing.Size(256, 20);
             this.TxtSearch.TabIndex = 7;
-            this.TxtSearch.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.BtnSelect_ButtonClick);
+            this.TxtSearch.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.TxtSearch_ButtonClick);
             this.TxtSearch.EditValueChanged += new System.EventHandler(this.TxtSearch_EditValueChanged);
-            this.TxtSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.BtnSelect_KeyDown);
+            this.TxtSearch.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TxtSearch_KeyDown);
             // 
             // labelControl2
             // 

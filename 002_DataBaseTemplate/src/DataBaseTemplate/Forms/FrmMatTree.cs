@@ -392,7 +392,7 @@ namespace DataBaseTemplate.Forms
         /// <summary>
         /// Enter rebuilds the tree and then prunes it to the search text; Delete clears the box.
         /// </summary>
-        private void BtnSelect_KeyDown(object sender, KeyEventArgs e)
+        private void TxtSearch_KeyDown(object sender, KeyEventArgs e)
         {
             DevExpress.XtraEditors.ButtonEdit btn = sender as DevExpress.XtraEditors.ButtonEdit;
             if (e.KeyCode == Keys.Return)
@@ -460,7 +460,7 @@ namespace DataBaseTemplate.Forms
         /// <summary>
         /// Redo rebuilds the full tree; Undo clears the search text and then rebuilds.
         /// </summary>
-        private void BtnSelect_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        private void TxtSearch_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
             DevExpress.XtraEditors.ButtonEdit btn = (DevExpress.XtraEditors.ButtonEdit)sender;
             if (e.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Redo)
