@@ -657,17 +657,17 @@ public class tbBillHeader
         // The row count is checked first because MAX over no rows returns NULL. Its text form is
         // empty, and int.Parse would throw on it.
         DBConnect.DBCommand = new SqlCommand("SELECT COUNT(*) FROM tbBillHeader", DBConnect.DBConnection);
-        int r = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
-        if (r >= 1)
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        if (count >= 1)
         {
             // The column must hold whole numbers. A decimal or text result would fail int.Parse.
             DBConnect.DBCommand = new SqlCommand(string.Format("SELECT MAX({0}) FROM tbBillHeader", dbcolumn), DBConnect.DBConnection);
             int res = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
             DBConnect.DBCommand.Parameters.Clear();
-            return res; ;
+            return res;
         }
         // Reached only when the count is 0, so this always returns 0.
-        return r;
+        return count;
     }
     /// <summary>
     /// Highest value of the column within one billtype, or 0 when that billtype has no rows.
@@ -678,8 +678,8 @@ public class tbBillHeader
     {
         DBConnect.DBCommand = new SqlCommand("SELECT COUNT(*) FROM tbBillHeader WHERE billtype = @billtype", DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue("@BillType", billtype);
-        int r = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
-        if (r >= 1)
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        if (count >= 1)
         {
             // Both queries use the same billtype filter. If this filter were dropped, the count
             // and the MAX could disagree.
@@ -687,9 +687,9 @@ public class tbBillHeader
             DBConnect.DBCommand.Parameters.AddWithValue("@BillType", billtype);
             int res = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
             DBConnect.DBCommand.Parameters.Clear();
-            return res; ;
+            return res;
         }
-        return r;
+        return count;
     }
     /// <summary>
     /// Highest value of the column for one offername and billtype pair, or 0 when that pair has no
@@ -700,8 +700,8 @@ public class tbBillHeader
         DBConnect.DBCommand = new SqlCommand("SELECT COUNT(*) FROM tbBillHeader WHERE offername = @offername AND billtype = @billtype", DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue("@offername", offername);
         DBConnect.DBCommand.Parameters.AddWithValue("@BillType", billtype);
-        int r = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
-        if (r >= 1)
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        if (count >= 1)
         {
             // The filter matches the count query above exactly, so MAX runs only when this same
             // filter has rows.
@@ -710,9 +710,9 @@ public class tbBillHeader
             DBConnect.DBCommand.Parameters.AddWithValue("@BillType", billtype);
             int res = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
             DBConnect.DBCommand.Parameters.Clear();
-            return res; ;
+            return res;
         }
-        return r;
+        return count;
     }
     /// <summary>
     /// Counts the rows whose column equals val. A NULL val matches nothing, because "= NULL" is

@@ -430,7 +430,7 @@ public class tbCustomer
 
     public static bool IsExist(string dbcolumn, object val)
     {
-        bool r = false;
+        bool bexist = false;
 
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT count(*) FROM tbCustomer" +
             " WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
@@ -439,11 +439,11 @@ public class tbCustomer
 
         // COUNT(*) always returns one row, so ExecuteScalar here is never null.
         int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
-        r = count > 0 ? true : false;
+        bexist = count > 0 ? true : false;
 
         DBConnect.DBCommand.Parameters.Clear();
 
-        return r;
+        return bexist;
     }
 
     //=======================================================================

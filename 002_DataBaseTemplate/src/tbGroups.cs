@@ -375,7 +375,7 @@ public class tbGroups
 
     public static bool IsExist(string dbcolumn, object val)
     {
-        bool r = false;
+        bool bexist = false;
 
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT count(*) FROM tbGroups" +
             " WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
@@ -383,11 +383,11 @@ public class tbGroups
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
 
         int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
-        r = count > 0 ? true : false;
+        bexist = count > 0 ? true : false;
 
         DBConnect.DBCommand.Parameters.Clear();
 
-        return r;
+        return bexist;
     }
 
     //=======================================================================

@@ -294,21 +294,21 @@ public class vwAccStatement
     {
         DBConnect.DBCommand = new SqlCommand("SELECT COUNT(*) FROM vwAccStatement", DBConnect.DBConnection);
 
-        int T = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
 
         // On an empty view MAX returns NULL, which cannot be parsed as an int. Counting first
         // avoids that case and makes the method return 0.
-        if (T >= 1)
+        if (count >= 1)
         {
             DBConnect.DBCommand = new SqlCommand($"SELECT MAX({dbcolumn}) FROM vwAccStatement", DBConnect.DBConnection);
 
-            int N = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+            int number = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
             DBConnect.DBCommand.Parameters.Clear();
 
-            return N;
+            return number;
         }
         else
-            return T;
+            return count;
 
     }
 
@@ -321,9 +321,9 @@ public class vwAccStatement
 
         DBConnect.DBCommand.Parameters.AddWithValue("@val", val);
 
-        int T = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
         DBConnect.DBCommand.Parameters.Clear();
-        return T;
+        return count;
     }
 
     /// <summary>
@@ -333,8 +333,8 @@ public class vwAccStatement
     {
         DBConnect.DBCommand = new SqlCommand("SELECT COUNT(*) FROM vwAccStatement", DBConnect.DBConnection);
 
-        int T = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
 
-        return T;
+        return count;
     }
 }

@@ -292,21 +292,21 @@ public class vwBarCode
     {
         DBConnect.DBCommand = new SqlCommand("SELECT COUNT(*) FROM vwBarCode", DBConnect.DBConnection);
 
-        int T = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
 
         // MAX over zero rows yields NULL, which int.Parse cannot read. The row count is checked
         // first so that this case returns 0.
-        if (T >= 1)
+        if (count >= 1)
         {
             DBConnect.DBCommand = new SqlCommand($"SELECT MAX({dbcolumn}) FROM vwBarCode", DBConnect.DBConnection);
 
-            int N = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+            int number = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
             DBConnect.DBCommand.Parameters.Clear();
 
-            return N;
+            return number;
         }
         else
-            return T;
+            return count;
 
     }
 
@@ -319,9 +319,9 @@ public class vwBarCode
 
         DBConnect.DBCommand.Parameters.AddWithValue("@val", val);
 
-        int T = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
         DBConnect.DBCommand.Parameters.Clear();
-        return T;
+        return count;
     }
 
     /// <summary>
@@ -331,8 +331,8 @@ public class vwBarCode
     {
         DBConnect.DBCommand = new SqlCommand("SELECT COUNT(*) FROM vwBarCode", DBConnect.DBConnection);
 
-        int T = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
 
-        return T;
+        return count;
     }
 }

@@ -166,7 +166,7 @@ public class vwMat
     {
         // When no row matches, the caller gets this blank item with empty GUIDs and zero prices,
         // not null.
-        var e = new vwMat();
+        var obj = new vwMat();
         // The parameter is named after the column, so for "code" the text becomes "WHERE code =
         // @code".
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT * FROM vwMat WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
@@ -178,7 +178,7 @@ public class vwMat
             // returned.
             while (DBConnect.DBReader.Read())
             {
-                e = FromValues(c => DBConnect.DBReader[c]);
+                obj = FromValues(c => DBConnect.DBReader[c]);
             }
         }
         finally
@@ -186,7 +186,7 @@ public class vwMat
             DBConnect.DBReader.Close();
         }
         DBConnect.DBCommand.Parameters.Clear();
-        return e;
+        return obj;
     }
 
     public static bool IsExist(string dbcolumn, object val)
@@ -194,15 +194,15 @@ public class vwMat
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT count(*) FROM vwMat WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
         // COUNT always returns a single row, so the scalar is never null here.
-        int i = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
-        bool e = i > 0;
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        bool bexist = count > 0;
         DBConnect.DBCommand.Parameters.Clear();
-        return e;
+        return bexist;
     }
 
     public static List<string> GetUniqueList(string dbcolumn)
     {
-        var e = new List<string>();
+        var lst = new List<string>();
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT DISTINCT {0} FROM vwMat", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
         try
@@ -211,46 +211,46 @@ public class vwMat
             {
                 // A NULL value in the column makes this cast throw, and only text columns can be
                 // listed.
-                e.Add((string) DBConnect.DBReader[dbcolumn]);
+                lst.Add((string) DBConnect.DBReader[dbcolumn]);
             }
         }
         finally
         {
             DBConnect.DBReader.Close();
         }
-        return e;
+        return lst;
     }
 
     public static int GetMaxNumber(string dbcolumn)
     {
         DBConnect.DBCommand = new SqlCommand("SELECT COUNT(*) FROM vwMat", DBConnect.DBConnection);
-        int e = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
         // An empty view returns 0 here and skips the MAX query, whose NULL result would come back
         // as empty text and fail to parse.
-        if (e < 1)
-            return e;
+        if (count < 1)
+            return count;
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT MAX({0}) FROM vwMat", dbcolumn), DBConnect.DBConnection);
         // The column's maximum must be whole-number text; a decimal or non-numeric maximum makes
         // int.Parse throw.
-        int o = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        int number = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
         DBConnect.DBCommand.Parameters.Clear();
-        return o;
+        return number;
     }
 
     public static int GetCount(string dbcolumn, object val)
     {
         DBConnect.DBCommand = new SqlCommand(string.Format("SELECT COUNT(*) FROM vwMat WHERE {0} = @val", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue("@val", val);
-        int e = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
         DBConnect.DBCommand.Parameters.Clear();
-        return e;
+        return count;
     }
 
     public static int GetCount()
     {
         DBConnect.DBCommand = new SqlCommand("SELECT COUNT(*) FROM vwMat", DBConnect.DBConnection);
-        int e = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
-        return e;
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        return count;
     }
 
     #endregion

@@ -93,34 +93,34 @@ public class vwOffersNotify
         DBConnect.DBAdapter.Fill(dtData);
         foreach (System.Data.DataRow dr in dtData.Rows)
         {
-            vwOffersNotify Temp = new vwOffersNotify();
+            vwOffersNotify obj = new vwOffersNotify();
             // Guid values go through ToString and the Guid constructor, so a NULL key column makes
             // the constructor throw instead of giving Guid.Empty.
-            Temp.guid = new Guid(dr["guid"].ToString());
-            Temp.customerguid = new Guid(dr["customerguid"].ToString());
-            Temp.agentguid = new Guid(dr["agentguid"].ToString());
-            Temp.billtype = (int)dr["billtype"];
-            Temp.number = (int)dr["number"];
-            Temp.regdate = (DateTime)dr["regdate"];
+            obj.guid = new Guid(dr["guid"].ToString());
+            obj.customerguid = new Guid(dr["customerguid"].ToString());
+            obj.agentguid = new Guid(dr["agentguid"].ToString());
+            obj.billtype = (int)dr["billtype"];
+            obj.number = (int)dr["number"];
+            obj.regdate = (DateTime)dr["regdate"];
             // These direct casts throw InvalidCastException when the column holds NULL, so the
             // view must return a non-NULL value for every text, int and date column.
-            Temp.billtypename = (string)dr["billtypename"];
-            Temp.customer = (string)dr["customer"];
-            Temp.phone1 = (string)dr["phone1"];
-            Temp.phone2 = (string)dr["phone2"];
-            Temp.agent = (string)dr["agent"];
-            Temp.offername = (string)dr["offername"];
-            Temp.address = (string)dr["address"];
-            Temp.location = (string)dr["location"];
-            Temp.offerstate = (string)dr["offerstate"];
+            obj.billtypename = (string)dr["billtypename"];
+            obj.customer = (string)dr["customer"];
+            obj.phone1 = (string)dr["phone1"];
+            obj.phone2 = (string)dr["phone2"];
+            obj.agent = (string)dr["agent"];
+            obj.offername = (string)dr["offername"];
+            obj.address = (string)dr["address"];
+            obj.location = (string)dr["location"];
+            obj.offerstate = (string)dr["offerstate"];
             // Money values are parsed from their text form under the current culture. Because
             // ToString and Parse use the same culture, 1234.50 comes back as 1234.50.
-            Temp.total = decimal.Parse(dr["total"].ToString());
-            Temp.vat = decimal.Parse(dr["vat"].ToString());
-            Temp.totalnet = decimal.Parse(dr["totalnet"].ToString());
-            Temp.daysleft = (int)dr["daysleft"];
-            Temp.note = (string)dr["note"];
-            lstData.Add(Temp);
+            obj.total = decimal.Parse(dr["total"].ToString());
+            obj.vat = decimal.Parse(dr["vat"].ToString());
+            obj.totalnet = decimal.Parse(dr["totalnet"].ToString());
+            obj.daysleft = (int)dr["daysleft"];
+            obj.note = (string)dr["note"];
+            lstData.Add(obj);
         }
     }
     /// <summary>
@@ -137,28 +137,28 @@ public class vwOffersNotify
         DBConnect.DBAdapter.Fill(dtData);
         foreach (System.Data.DataRow dr in dtData.Rows)
         {
-            vwOffersNotify Temp = new vwOffersNotify();
-            Temp.guid = new Guid(dr["guid"].ToString());
-            Temp.customerguid = new Guid(dr["customerguid"].ToString());
-            Temp.agentguid = new Guid(dr["agentguid"].ToString());
-            Temp.billtype = (int)dr["billtype"];
-            Temp.number = (int)dr["number"];
-            Temp.regdate = (DateTime)dr["regdate"];
-            Temp.billtypename = (string)dr["billtypename"];
-            Temp.customer = (string)dr["customer"];
-            Temp.phone1 = (string)dr["phone1"];
-            Temp.phone2 = (string)dr["phone2"];
-            Temp.agent = (string)dr["agent"];
-            Temp.offername = (string)dr["offername"];
-            Temp.address = (string)dr["address"];
-            Temp.location = (string)dr["location"];
-            Temp.offerstate = (string)dr["offerstate"];
-            Temp.total = decimal.Parse(dr["total"].ToString());
-            Temp.vat = decimal.Parse(dr["vat"].ToString());
-            Temp.totalnet = decimal.Parse(dr["totalnet"].ToString());
-            Temp.daysleft = (int)dr["daysleft"];
-            Temp.note = (string)dr["note"];
-            lstData.Add(Temp);
+            vwOffersNotify obj = new vwOffersNotify();
+            obj.guid = new Guid(dr["guid"].ToString());
+            obj.customerguid = new Guid(dr["customerguid"].ToString());
+            obj.agentguid = new Guid(dr["agentguid"].ToString());
+            obj.billtype = (int)dr["billtype"];
+            obj.number = (int)dr["number"];
+            obj.regdate = (DateTime)dr["regdate"];
+            obj.billtypename = (string)dr["billtypename"];
+            obj.customer = (string)dr["customer"];
+            obj.phone1 = (string)dr["phone1"];
+            obj.phone2 = (string)dr["phone2"];
+            obj.agent = (string)dr["agent"];
+            obj.offername = (string)dr["offername"];
+            obj.address = (string)dr["address"];
+            obj.location = (string)dr["location"];
+            obj.offerstate = (string)dr["offerstate"];
+            obj.total = decimal.Parse(dr["total"].ToString());
+            obj.vat = decimal.Parse(dr["vat"].ToString());
+            obj.totalnet = decimal.Parse(dr["totalnet"].ToString());
+            obj.daysleft = (int)dr["daysleft"];
+            obj.note = (string)dr["note"];
+            lstData.Add(obj);
         }
         // DBCommand is shared through DBConnect, so parameters are cleared after use. This is the
         // same cleanup the other overloads do on the shared command.
@@ -178,28 +178,28 @@ public class vwOffersNotify
         DBConnect.DBAdapter.Fill(dtData);
         foreach (System.Data.DataRow dr in dtData.Rows)
         {
-            vwOffersNotify Temp = new vwOffersNotify();
-            Temp.guid = new Guid(dr["guid"].ToString());
-            Temp.customerguid = new Guid(dr["customerguid"].ToString());
-            Temp.agentguid = new Guid(dr["agentguid"].ToString());
-            Temp.billtype = (int)dr["billtype"];
-            Temp.number = (int)dr["number"];
-            Temp.regdate = (DateTime)dr["regdate"];
-            Temp.billtypename = (string)dr["billtypename"];
-            Temp.customer = (string)dr["customer"];
-            Temp.phone1 = (string)dr["phone1"];
-            Temp.phone2 = (string)dr["phone2"];
-            Temp.agent = (string)dr["agent"];
-            Temp.offername = (string)dr["offername"];
-            Temp.address = (string)dr["address"];
-            Temp.location = (string)dr["location"];
-            Temp.offerstate = (string)dr["offerstate"];
-            Temp.total = decimal.Parse(dr["total"].ToString());
-            Temp.vat = decimal.Parse(dr["vat"].ToString());
-            Temp.totalnet = decimal.Parse(dr["totalnet"].ToString());
-            Temp.daysleft = (int)dr["daysleft"];
-            Temp.note = (string)dr["note"];
-            lstData.Add(Temp);
+            vwOffersNotify obj = new vwOffersNotify();
+            obj.guid = new Guid(dr["guid"].ToString());
+            obj.customerguid = new Guid(dr["customerguid"].ToString());
+            obj.agentguid = new Guid(dr["agentguid"].ToString());
+            obj.billtype = (int)dr["billtype"];
+            obj.number = (int)dr["number"];
+            obj.regdate = (DateTime)dr["regdate"];
+            obj.billtypename = (string)dr["billtypename"];
+            obj.customer = (string)dr["customer"];
+            obj.phone1 = (string)dr["phone1"];
+            obj.phone2 = (string)dr["phone2"];
+            obj.agent = (string)dr["agent"];
+            obj.offername = (string)dr["offername"];
+            obj.address = (string)dr["address"];
+            obj.location = (string)dr["location"];
+            obj.offerstate = (string)dr["offerstate"];
+            obj.total = decimal.Parse(dr["total"].ToString());
+            obj.vat = decimal.Parse(dr["vat"].ToString());
+            obj.totalnet = decimal.Parse(dr["totalnet"].ToString());
+            obj.daysleft = (int)dr["daysleft"];
+            obj.note = (string)dr["note"];
+            lstData.Add(obj);
         }
         DBConnect.DBCommand.Parameters.Clear();
     }
@@ -221,28 +221,28 @@ public class vwOffersNotify
         DBConnect.DBAdapter.Fill(dtData);
         foreach (System.Data.DataRow dr in dtData.Rows)
         {
-            vwOffersNotify Temp = new vwOffersNotify();
-            Temp.guid = new Guid(dr["guid"].ToString());
-            Temp.customerguid = new Guid(dr["customerguid"].ToString());
-            Temp.agentguid = new Guid(dr["agentguid"].ToString());
-            Temp.billtype = (int)dr["billtype"];
-            Temp.number = (int)dr["number"];
-            Temp.regdate = (DateTime)dr["regdate"];
-            Temp.billtypename = (string)dr["billtypename"];
-            Temp.customer = (string)dr["customer"];
-            Temp.phone1 = (string)dr["phone1"];
-            Temp.phone2 = (string)dr["phone2"];
-            Temp.agent = (string)dr["agent"];
-            Temp.offername = (string)dr["offername"];
-            Temp.address = (string)dr["address"];
-            Temp.location = (string)dr["location"];
-            Temp.offerstate = (string)dr["offerstate"];
-            Temp.total = decimal.Parse(dr["total"].ToString());
-            Temp.vat = decimal.Parse(dr["vat"].ToString());
-            Temp.totalnet = decimal.Parse(dr["totalnet"].ToString());
-            Temp.daysleft = (int)dr["daysleft"];
-            Temp.note = (string)dr["note"];
-            lstData.Add(Temp);
+            vwOffersNotify obj = new vwOffersNotify();
+            obj.guid = new Guid(dr["guid"].ToString());
+            obj.customerguid = new Guid(dr["customerguid"].ToString());
+            obj.agentguid = new Guid(dr["agentguid"].ToString());
+            obj.billtype = (int)dr["billtype"];
+            obj.number = (int)dr["number"];
+            obj.regdate = (DateTime)dr["regdate"];
+            obj.billtypename = (string)dr["billtypename"];
+            obj.customer = (string)dr["customer"];
+            obj.phone1 = (string)dr["phone1"];
+            obj.phone2 = (string)dr["phone2"];
+            obj.agent = (string)dr["agent"];
+            obj.offername = (string)dr["offername"];
+            obj.address = (string)dr["address"];
+            obj.location = (string)dr["location"];
+            obj.offerstate = (string)dr["offerstate"];
+            obj.total = decimal.Parse(dr["total"].ToString());
+            obj.vat = decimal.Parse(dr["vat"].ToString());
+            obj.totalnet = decimal.Parse(dr["totalnet"].ToString());
+            obj.daysleft = (int)dr["daysleft"];
+            obj.note = (string)dr["note"];
+            lstData.Add(obj);
         }
         DBConnect.DBCommand.Parameters.Clear();
     }
@@ -261,28 +261,28 @@ public class vwOffersNotify
         DBConnect.DBAdapter.Fill(dtData);
         foreach (System.Data.DataRow dr in dtData.Rows)
         {
-            vwOffersNotify Temp = new vwOffersNotify();
-            Temp.guid = new Guid(dr["guid"].ToString());
-            Temp.customerguid = new Guid(dr["customerguid"].ToString());
-            Temp.agentguid = new Guid(dr["agentguid"].ToString());
-            Temp.billtype = (int)dr["billtype"];
-            Temp.number = (int)dr["number"];
-            Temp.regdate = (DateTime)dr["regdate"];
-            Temp.billtypename = (string)dr["billtypename"];
-            Temp.customer = (string)dr["customer"];
-            Temp.phone1 = (string)dr["phone1"];
-            Temp.phone2 = (string)dr["phone2"];
-            Temp.agent = (string)dr["agent"];
-            Temp.offername = (string)dr["offername"];
-            Temp.address = (string)dr["address"];
-            Temp.location = (string)dr["location"];
-            Temp.offerstate = (string)dr["offerstate"];
-            Temp.total = decimal.Parse(dr["total"].ToString());
-            Temp.vat = decimal.Parse(dr["vat"].ToString());
-            Temp.totalnet = decimal.Parse(dr["totalnet"].ToString());
-            Temp.daysleft = (int)dr["daysleft"];
-            Temp.note = (string)dr["note"];
-            lstData.Add(Temp);
+            vwOffersNotify obj = new vwOffersNotify();
+            obj.guid = new Guid(dr["guid"].ToString());
+            obj.customerguid = new Guid(dr["customerguid"].ToString());
+            obj.agentguid = new Guid(dr["agentguid"].ToString());
+            obj.billtype = (int)dr["billtype"];
+            obj.number = (int)dr["number"];
+            obj.regdate = (DateTime)dr["regdate"];
+            obj.billtypename = (string)dr["billtypename"];
+            obj.customer = (string)dr["customer"];
+            obj.phone1 = (string)dr["phone1"];
+            obj.phone2 = (string)dr["phone2"];
+            obj.agent = (string)dr["agent"];
+            obj.offername = (string)dr["offername"];
+            obj.address = (string)dr["address"];
+            obj.location = (string)dr["location"];
+            obj.offerstate = (string)dr["offerstate"];
+            obj.total = decimal.Parse(dr["total"].ToString());
+            obj.vat = decimal.Parse(dr["vat"].ToString());
+            obj.totalnet = decimal.Parse(dr["totalnet"].ToString());
+            obj.daysleft = (int)dr["daysleft"];
+            obj.note = (string)dr["note"];
+            lstData.Add(obj);
         }
         DBConnect.DBCommand.Parameters.Clear();
     }
@@ -304,28 +304,28 @@ public class vwOffersNotify
         DBConnect.DBAdapter.Fill(dtData);
         foreach (System.Data.DataRow dr in dtData.Rows)
         {
-            vwOffersNotify Temp = new vwOffersNotify();
-            Temp.guid = new Guid(dr["guid"].ToString());
-            Temp.customerguid = new Guid(dr["customerguid"].ToString());
-            Temp.agentguid = new Guid(dr["agentguid"].ToString());
-            Temp.billtype = (int)dr["billtype"];
-            Temp.number = (int)dr["number"];
-            Temp.regdate = (DateTime)dr["regdate"];
-            Temp.billtypename = (string)dr["billtypename"];
-            Temp.customer = (string)dr["customer"];
-            Temp.phone1 = (string)dr["phone1"];
-            Temp.phone2 = (string)dr["phone2"];
-            Temp.agent = (string)dr["agent"];
-            Temp.offername = (string)dr["offername"];
-            Temp.address = (string)dr["address"];
-            Temp.location = (string)dr["location"];
-            Temp.offerstate = (string)dr["offerstate"];
-            Temp.total = decimal.Parse(dr["total"].ToString());
-            Temp.vat = decimal.Parse(dr["vat"].ToString());
-            Temp.totalnet = decimal.Parse(dr["totalnet"].ToString());
-            Temp.daysleft = (int)dr["daysleft"];
-            Temp.note = (string)dr["note"];
-            lstData.Add(Temp);
+            vwOffersNotify obj = new vwOffersNotify();
+            obj.guid = new Guid(dr["guid"].ToString());
+            obj.customerguid = new Guid(dr["customerguid"].ToString());
+            obj.agentguid = new Guid(dr["agentguid"].ToString());
+            obj.billtype = (int)dr["billtype"];
+            obj.number = (int)dr["number"];
+            obj.regdate = (DateTime)dr["regdate"];
+            obj.billtypename = (string)dr["billtypename"];
+            obj.customer = (string)dr["customer"];
+            obj.phone1 = (string)dr["phone1"];
+            obj.phone2 = (string)dr["phone2"];
+            obj.agent = (string)dr["agent"];
+            obj.offername = (string)dr["offername"];
+            obj.address = (string)dr["address"];
+            obj.location = (string)dr["location"];
+            obj.offerstate = (string)dr["offerstate"];
+            obj.total = decimal.Parse(dr["total"].ToString());
+            obj.vat = decimal.Parse(dr["vat"].ToString());
+            obj.totalnet = decimal.Parse(dr["totalnet"].ToString());
+            obj.daysleft = (int)dr["daysleft"];
+            obj.note = (string)dr["note"];
+            lstData.Add(obj);
         }
         DBConnect.DBCommand.Parameters.Clear();
     }
@@ -336,7 +336,7 @@ public class vwOffersNotify
     /// </summary>
     public static vwOffersNotify FindBy(string dbcolumn, object val)
     {
-        vwOffersNotify temp = new vwOffersNotify();
+        vwOffersNotify obj = new vwOffersNotify();
         // The parameter is named after the column, for example "@number" when dbcolumn is
         // "number".
         DBConnect.DBCommand = new System.Data.SqlClient.SqlCommand(string.Format("SELECT * FROM vwOffersNotify WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
@@ -348,26 +348,26 @@ public class vwOffersNotify
         {
             while (DBConnect.DBReader.Read())
             {
-                temp.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-                temp.customerguid = new Guid(DBConnect.DBReader["customerguid"].ToString());
-                temp.agentguid = new Guid(DBConnect.DBReader["agentguid"].ToString());
-                temp.billtype = (int)DBConnect.DBReader["billtype"];
-                temp.number = (int)DBConnect.DBReader["number"];
-                temp.regdate = (DateTime)DBConnect.DBReader["regdate"];
-                temp.billtypename = (string)DBConnect.DBReader["billtypename"];
-                temp.customer = (string)DBConnect.DBReader["customer"];
-                temp.phone1 = (string)DBConnect.DBReader["phone1"];
-                temp.phone2 = (string)DBConnect.DBReader["phone2"];
-                temp.agent = (string)DBConnect.DBReader["agent"];
-                temp.offername = (string)DBConnect.DBReader["offername"];
-                temp.address = (string)DBConnect.DBReader["address"];
-                temp.location = (string)DBConnect.DBReader["location"];
-                temp.offerstate = (string)DBConnect.DBReader["offerstate"];
-                temp.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
-                temp.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
-                temp.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
-                temp.daysleft = (int)DBConnect.DBReader["daysleft"];
-                temp.note = (string)DBConnect.DBReader["note"];
+                obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                obj.customerguid = new Guid(DBConnect.DBReader["customerguid"].ToString());
+                obj.agentguid = new Guid(DBConnect.DBReader["agentguid"].ToString());
+                obj.billtype = (int)DBConnect.DBReader["billtype"];
+                obj.number = (int)DBConnect.DBReader["number"];
+                obj.regdate = (DateTime)DBConnect.DBReader["regdate"];
+                obj.billtypename = (string)DBConnect.DBReader["billtypename"];
+                obj.customer = (string)DBConnect.DBReader["customer"];
+                obj.phone1 = (string)DBConnect.DBReader["phone1"];
+                obj.phone2 = (string)DBConnect.DBReader["phone2"];
+                obj.agent = (string)DBConnect.DBReader["agent"];
+                obj.offername = (string)DBConnect.DBReader["offername"];
+                obj.address = (string)DBConnect.DBReader["address"];
+                obj.location = (string)DBConnect.DBReader["location"];
+                obj.offerstate = (string)DBConnect.DBReader["offerstate"];
+                obj.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
+                obj.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
+                obj.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
+                obj.daysleft = (int)DBConnect.DBReader["daysleft"];
+                obj.note = (string)DBConnect.DBReader["note"];
             }
         }
         finally
@@ -376,20 +376,20 @@ public class vwOffersNotify
             DBConnect.DBReader.Close();
         }
         DBConnect.DBCommand.Parameters.Clear();
-        return (temp);
+        return (obj);
     }
     /// <summary>
     /// Returns true when at least one row has the given value in dbcolumn.
     /// </summary>
     public static bool IsExist(string dbcolumn, object val)
     {
-        bool temp = false;
+        bool bexist = false;
         DBConnect.DBCommand = new System.Data.SqlClient.SqlCommand(string.Format("SELECT count(*) FROM vwOffersNotify WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
         int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
-        temp = count > 0 ? true : false;
+        bexist = count > 0 ? true : false;
         DBConnect.DBCommand.Parameters.Clear();
-        return (temp);
+        return (bexist);
     }
     /// <summary>
     /// Returns the distinct values of one column. Each value is cast to string, so the column must
@@ -397,21 +397,21 @@ public class vwOffersNotify
     /// </summary>
     public static List<string> GetUniqueList(string dbcolumn)
     {
-        List<string> temp = new List<string>();
+        List<string> lst = new List<string>();
         DBConnect.DBCommand = new System.Data.SqlClient.SqlCommand(string.Format("SELECT DISTINCT {0} FROM vwOffersNotify", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
         try
         {
             while (DBConnect.DBReader.Read())
             {
-                temp.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+                lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
             }
         }
         finally
         {
             DBConnect.DBReader.Close();
         }
-        return (temp);
+        return (lst);
     }
     /// <summary>
     /// Returns the largest value in dbcolumn, or 0 when the view has no rows.

@@ -69,30 +69,30 @@ public class vwOffersSupply
         DBConnect.DBAdapter.Fill(dtData);
         foreach (DataRow dr in dtData.Rows)
         {
-            var n = new vwOffersSupply();
+            var obj = new vwOffersSupply();
             // The Guid goes through its text form, so the column may hold a uniqueidentifier or a
             // string in Guid format.
-            n.guid = new Guid(dr[@"guid"].ToString());
-            n.customerguid = new Guid(dr[@"customerguid"].ToString());
-            n.agentguid = new Guid(dr[@"agentguid"].ToString());
-            n.billtype = (Int32)dr[@"billtype"];
-            n.number = (Int32)dr[@"number"];
-            n.regdate = (DateTime)dr[@"regdate"];
-            n.billtypename = (string)dr[@"billtypename"];
-            n.customer = (string)dr[@"customer"];
-            n.phone1 = (string)dr[@"phone1"];
-            n.phone2 = (string)dr[@"phone2"];
-            n.agent = (string)dr[@"agent"];
-            n.offername = (string)dr[@"offername"];
-            n.address = (string)dr[@"address"];
-            n.location = (string)dr[@"location"];
-            n.code = (string)dr[@"code"];
-            n.name = (string)dr[@"name"];
+            obj.guid = new Guid(dr[@"guid"].ToString());
+            obj.customerguid = new Guid(dr[@"customerguid"].ToString());
+            obj.agentguid = new Guid(dr[@"agentguid"].ToString());
+            obj.billtype = (Int32)dr[@"billtype"];
+            obj.number = (Int32)dr[@"number"];
+            obj.regdate = (DateTime)dr[@"regdate"];
+            obj.billtypename = (string)dr[@"billtypename"];
+            obj.customer = (string)dr[@"customer"];
+            obj.phone1 = (string)dr[@"phone1"];
+            obj.phone2 = (string)dr[@"phone2"];
+            obj.agent = (string)dr[@"agent"];
+            obj.offername = (string)dr[@"offername"];
+            obj.address = (string)dr[@"address"];
+            obj.location = (string)dr[@"location"];
+            obj.code = (string)dr[@"code"];
+            obj.name = (string)dr[@"name"];
             // The decimal is parsed from its text form with the current culture. The number and
             // the parse share that culture, so for example 12.50 comes back as 12.50.
-            n.qty = decimal.Parse(dr[@"qty"].ToString());
-            n.qtyout = decimal.Parse(dr[@"qtyout"].ToString());
-            lstData.Add(n);
+            obj.qty = decimal.Parse(dr[@"qty"].ToString());
+            obj.qtyout = decimal.Parse(dr[@"qtyout"].ToString());
+            lstData.Add(obj);
         }
     }
     /// <summary>
@@ -108,26 +108,26 @@ public class vwOffersSupply
         DBConnect.DBAdapter.Fill(dtData);
         foreach (DataRow dr in dtData.Rows)
         {
-            var n = new vwOffersSupply();
-            n.guid = new Guid(dr[@"guid"].ToString());
-            n.customerguid = new Guid(dr[@"customerguid"].ToString());
-            n.agentguid = new Guid(dr[@"agentguid"].ToString());
-            n.billtype = (Int32)dr[@"billtype"];
-            n.number = (Int32)dr[@"number"];
-            n.regdate = (DateTime)dr[@"regdate"];
-            n.billtypename = (string)dr[@"billtypename"];
-            n.customer = (string)dr[@"customer"];
-            n.phone1 = (string)dr[@"phone1"];
-            n.phone2 = (string)dr[@"phone2"];
-            n.agent = (string)dr[@"agent"];
-            n.offername = (string)dr[@"offername"];
-            n.address = (string)dr[@"address"];
-            n.location = (string)dr[@"location"];
-            n.code = (string)dr[@"code"];
-            n.name = (string)dr[@"name"];
-            n.qty = decimal.Parse(dr[@"qty"].ToString());
-            n.qtyout = decimal.Parse(dr[@"qtyout"].ToString());
-            lstData.Add(n);
+            var obj = new vwOffersSupply();
+            obj.guid = new Guid(dr[@"guid"].ToString());
+            obj.customerguid = new Guid(dr[@"customerguid"].ToString());
+            obj.agentguid = new Guid(dr[@"agentguid"].ToString());
+            obj.billtype = (Int32)dr[@"billtype"];
+            obj.number = (Int32)dr[@"number"];
+            obj.regdate = (DateTime)dr[@"regdate"];
+            obj.billtypename = (string)dr[@"billtypename"];
+            obj.customer = (string)dr[@"customer"];
+            obj.phone1 = (string)dr[@"phone1"];
+            obj.phone2 = (string)dr[@"phone2"];
+            obj.agent = (string)dr[@"agent"];
+            obj.offername = (string)dr[@"offername"];
+            obj.address = (string)dr[@"address"];
+            obj.location = (string)dr[@"location"];
+            obj.code = (string)dr[@"code"];
+            obj.name = (string)dr[@"name"];
+            obj.qty = decimal.Parse(dr[@"qty"].ToString());
+            obj.qtyout = decimal.Parse(dr[@"qtyout"].ToString());
+            lstData.Add(obj);
         }
         // Clearing the parameters leaves nothing on the shared command for later users of
         // DBConnect.
@@ -148,26 +148,26 @@ public class vwOffersSupply
         DBConnect.DBAdapter.Fill(dtData);
         foreach (DataRow dr in dtData.Rows)
         {
-            var n = new vwOffersSupply();
-            n.guid = new Guid(dr[@"guid"].ToString());
-            n.customerguid = new Guid(dr[@"customerguid"].ToString());
-            n.agentguid = new Guid(dr[@"agentguid"].ToString());
-            n.billtype = (Int32)dr[@"billtype"];
-            n.number = (Int32)dr[@"number"];
-            n.regdate = (DateTime)dr[@"regdate"];
-            n.billtypename = (string)dr[@"billtypename"];
-            n.customer = (string)dr[@"customer"];
-            n.phone1 = (string)dr[@"phone1"];
-            n.phone2 = (string)dr[@"phone2"];
-            n.agent = (string)dr[@"agent"];
-            n.offername = (string)dr[@"offername"];
-            n.address = (string)dr[@"address"];
-            n.location = (string)dr[@"location"];
-            n.code = (string)dr[@"code"];
-            n.name = (string)dr[@"name"];
-            n.qty = decimal.Parse(dr[@"qty"].ToString());
-            n.qtyout = decimal.Parse(dr[@"qtyout"].ToString());
-            lstData.Add(n);
+            var obj = new vwOffersSupply();
+            obj.guid = new Guid(dr[@"guid"].ToString());
+            obj.customerguid = new Guid(dr[@"customerguid"].ToString());
+            obj.agentguid = new Guid(dr[@"agentguid"].ToString());
+            obj.billtype = (Int32)dr[@"billtype"];
+            obj.number = (Int32)dr[@"number"];
+            obj.regdate = (DateTime)dr[@"regdate"];
+            obj.billtypename = (string)dr[@"billtypename"];
+            obj.customer = (string)dr[@"customer"];
+            obj.phone1 = (string)dr[@"phone1"];
+            obj.phone2 = (string)dr[@"phone2"];
+            obj.agent = (string)dr[@"agent"];
+            obj.offername = (string)dr[@"offername"];
+            obj.address = (string)dr[@"address"];
+            obj.location = (string)dr[@"location"];
+            obj.code = (string)dr[@"code"];
+            obj.name = (string)dr[@"name"];
+            obj.qty = decimal.Parse(dr[@"qty"].ToString());
+            obj.qtyout = decimal.Parse(dr[@"qtyout"].ToString());
+            lstData.Add(obj);
         }
         DBConnect.DBCommand.Parameters.Clear();
     }
@@ -185,26 +185,26 @@ public class vwOffersSupply
         DBConnect.DBAdapter.Fill(dtData);
         foreach (DataRow dr in dtData.Rows)
         {
-            var n = new vwOffersSupply();
-            n.guid = new Guid(dr[@"guid"].ToString());
-            n.customerguid = new Guid(dr[@"customerguid"].ToString());
-            n.agentguid = new Guid(dr[@"agentguid"].ToString());
-            n.billtype = (Int32)dr[@"billtype"];
-            n.number = (Int32)dr[@"number"];
-            n.regdate = (DateTime)dr[@"regdate"];
-            n.billtypename = (string)dr[@"billtypename"];
-            n.customer = (string)dr[@"customer"];
-            n.phone1 = (string)dr[@"phone1"];
-            n.phone2 = (string)dr[@"phone2"];
-            n.agent = (string)dr[@"agent"];
-            n.offername = (string)dr[@"offername"];
-            n.address = (string)dr[@"address"];
-            n.location = (string)dr[@"location"];
-            n.code = (string)dr[@"code"];
-            n.name = (string)dr[@"name"];
-            n.qty = decimal.Parse(dr[@"qty"].ToString());
-            n.qtyout = decimal.Parse(dr[@"qtyout"].ToString());
-            lstData.Add(n);
+            var obj = new vwOffersSupply();
+            obj.guid = new Guid(dr[@"guid"].ToString());
+            obj.customerguid = new Guid(dr[@"customerguid"].ToString());
+            obj.agentguid = new Guid(dr[@"agentguid"].ToString());
+            obj.billtype = (Int32)dr[@"billtype"];
+            obj.number = (Int32)dr[@"number"];
+            obj.regdate = (DateTime)dr[@"regdate"];
+            obj.billtypename = (string)dr[@"billtypename"];
+            obj.customer = (string)dr[@"customer"];
+            obj.phone1 = (string)dr[@"phone1"];
+            obj.phone2 = (string)dr[@"phone2"];
+            obj.agent = (string)dr[@"agent"];
+            obj.offername = (string)dr[@"offername"];
+            obj.address = (string)dr[@"address"];
+            obj.location = (string)dr[@"location"];
+            obj.code = (string)dr[@"code"];
+            obj.name = (string)dr[@"name"];
+            obj.qty = decimal.Parse(dr[@"qty"].ToString());
+            obj.qtyout = decimal.Parse(dr[@"qtyout"].ToString());
+            lstData.Add(obj);
         }
         DBConnect.DBCommand.Parameters.Clear();
     }
@@ -226,26 +226,26 @@ public class vwOffersSupply
         DBConnect.DBAdapter.Fill(dtData);
         foreach (DataRow dr in dtData.Rows)
         {
-            var n = new vwOffersSupply();
-            n.guid = new Guid(dr[@"guid"].ToString());
-            n.customerguid = new Guid(dr[@"customerguid"].ToString());
-            n.agentguid = new Guid(dr[@"agentguid"].ToString());
-            n.billtype = (Int32)dr[@"billtype"];
-            n.number = (Int32)dr[@"number"];
-            n.regdate = (DateTime)dr[@"regdate"];
-            n.billtypename = (string)dr[@"billtypename"];
-            n.customer = (string)dr[@"customer"];
-            n.phone1 = (string)dr[@"phone1"];
-            n.phone2 = (string)dr[@"phone2"];
-            n.agent = (string)dr[@"agent"];
-            n.offername = (string)dr[@"offername"];
-            n.address = (string)dr[@"address"];
-            n.location = (string)dr[@"location"];
-            n.code = (string)dr[@"code"];
-            n.name = (string)dr[@"name"];
-            n.qty = decimal.Parse(dr[@"qty"].ToString());
-            n.qtyout = decimal.Parse(dr[@"qtyout"].ToString());
-            lstData.Add(n);
+            var obj = new vwOffersSupply();
+            obj.guid = new Guid(dr[@"guid"].ToString());
+            obj.customerguid = new Guid(dr[@"customerguid"].ToString());
+            obj.agentguid = new Guid(dr[@"agentguid"].ToString());
+            obj.billtype = (Int32)dr[@"billtype"];
+            obj.number = (Int32)dr[@"number"];
+            obj.regdate = (DateTime)dr[@"regdate"];
+            obj.billtypename = (string)dr[@"billtypename"];
+            obj.customer = (string)dr[@"customer"];
+            obj.phone1 = (string)dr[@"phone1"];
+            obj.phone2 = (string)dr[@"phone2"];
+            obj.agent = (string)dr[@"agent"];
+            obj.offername = (string)dr[@"offername"];
+            obj.address = (string)dr[@"address"];
+            obj.location = (string)dr[@"location"];
+            obj.code = (string)dr[@"code"];
+            obj.name = (string)dr[@"name"];
+            obj.qty = decimal.Parse(dr[@"qty"].ToString());
+            obj.qtyout = decimal.Parse(dr[@"qtyout"].ToString());
+            lstData.Add(obj);
         }
         DBConnect.DBCommand.Parameters.Clear();
     }
@@ -259,7 +259,7 @@ public class vwOffersSupply
     /// </summary>
     public static vwOffersSupply FindBy(string dbcolumn, object val)
     {
-        var n = new vwOffersSupply();
+        var obj = new vwOffersSupply();
         DBConnect.DBCommand = new SqlCommand(string.Format(@"SELECT * FROM vwOffersSupply WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format(@"@{0}", dbcolumn), val);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
@@ -267,24 +267,24 @@ public class vwOffersSupply
         {
             while (DBConnect.DBReader.Read())
             {
-                n.guid = new Guid(DBConnect.DBReader[@"guid"].ToString());
-                n.customerguid = new Guid(DBConnect.DBReader[@"customerguid"].ToString());
-                n.agentguid = new Guid(DBConnect.DBReader[@"agentguid"].ToString());
-                n.billtype = (Int32)DBConnect.DBReader[@"billtype"];
-                n.number = (Int32)DBConnect.DBReader[@"number"];
-                n.regdate = (DateTime)DBConnect.DBReader[@"regdate"];
-                n.billtypename = (string)DBConnect.DBReader[@"billtypename"];
-                n.customer = (string)DBConnect.DBReader[@"customer"];
-                n.phone1 = (string)DBConnect.DBReader[@"phone1"];
-                n.phone2 = (string)DBConnect.DBReader[@"phone2"];
-                n.agent = (string)DBConnect.DBReader[@"agent"];
-                n.offername = (string)DBConnect.DBReader[@"offername"];
-                n.address = (string)DBConnect.DBReader[@"address"];
-                n.location = (string)DBConnect.DBReader[@"location"];
-                n.code = (string)DBConnect.DBReader[@"code"];
-                n.name = (string)DBConnect.DBReader[@"name"];
-                n.qty = decimal.Parse(DBConnect.DBReader[@"qty"].ToString());
-                n.qtyout = decimal.Parse(DBConnect.DBReader[@"qtyout"].ToString());
+                obj.guid = new Guid(DBConnect.DBReader[@"guid"].ToString());
+                obj.customerguid = new Guid(DBConnect.DBReader[@"customerguid"].ToString());
+                obj.agentguid = new Guid(DBConnect.DBReader[@"agentguid"].ToString());
+                obj.billtype = (Int32)DBConnect.DBReader[@"billtype"];
+                obj.number = (Int32)DBConnect.DBReader[@"number"];
+                obj.regdate = (DateTime)DBConnect.DBReader[@"regdate"];
+                obj.billtypename = (string)DBConnect.DBReader[@"billtypename"];
+                obj.customer = (string)DBConnect.DBReader[@"customer"];
+                obj.phone1 = (string)DBConnect.DBReader[@"phone1"];
+                obj.phone2 = (string)DBConnect.DBReader[@"phone2"];
+                obj.agent = (string)DBConnect.DBReader[@"agent"];
+                obj.offername = (string)DBConnect.DBReader[@"offername"];
+                obj.address = (string)DBConnect.DBReader[@"address"];
+                obj.location = (string)DBConnect.DBReader[@"location"];
+                obj.code = (string)DBConnect.DBReader[@"code"];
+                obj.name = (string)DBConnect.DBReader[@"name"];
+                obj.qty = decimal.Parse(DBConnect.DBReader[@"qty"].ToString());
+                obj.qtyout = decimal.Parse(DBConnect.DBReader[@"qtyout"].ToString());
             }
         }
         finally
@@ -294,7 +294,7 @@ public class vwOffersSupply
             DBConnect.DBReader.Close();
         }
         DBConnect.DBCommand.Parameters.Clear();
-        return n;
+        return obj;
     }
     #endregion
     #region Validate
@@ -303,14 +303,14 @@ public class vwOffersSupply
     /// </summary>
     public static bool IsExist(string dbcolumn, object val)
     {
-        bool n = false;
+        bool bexist = false;
         DBConnect.DBCommand = new SqlCommand(string.Format(@"SELECT count(*) FROM vwOffersSupply WHERE {0} = {1}", dbcolumn, "@" + dbcolumn), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue(string.Format(@"@{0}", dbcolumn), val);
         // COUNT(*) always returns one row, so ExecuteScalar is never null here.
-        int v = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
-        n = (v > 0) ? true : false;
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        bexist = (count > 0) ? true : false;
         DBConnect.DBCommand.Parameters.Clear();
-        return n;
+        return bexist;
     }
     #endregion
     #region GetUniqueList
@@ -321,21 +321,21 @@ public class vwOffersSupply
     /// </summary>
     public static List<string> GetUniqueList(string dbcolumn)
     {
-        var n = new List<string>();
+        var lst = new List<string>();
         DBConnect.DBCommand = new SqlCommand(string.Format(@"SELECT DISTINCT {0} FROM vwOffersSupply", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
         try
         {
             while (DBConnect.DBReader.Read())
             {
-                n.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+                lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
             }
         }
         finally
         {
             DBConnect.DBReader.Close();
         }
-        return n;
+        return lst;
     }
     #endregion
     #region GetMaxNumber
@@ -348,18 +348,18 @@ public class vwOffersSupply
         // The view is counted first because MAX over no rows yields NULL. NULL becomes an empty
         // string that int.Parse cannot read, so the count check avoids that case.
         DBConnect.DBCommand = new SqlCommand(@"SELECT COUNT(*) FROM vwOffersSupply", DBConnect.DBConnection);
-        int v = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
-        if (v >= 1)
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        if (count >= 1)
         {
             DBConnect.DBCommand = new SqlCommand(string.Format(@"SELECT MAX({0}) FROM vwOffersSupply", dbcolumn), DBConnect.DBConnection);
             // The column's maximum must convert to text that int.Parse accepts, such as an integer
             // column.
-            int n = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+            int number = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
             DBConnect.DBCommand.Parameters.Clear();
-            return n;
+            return number;
         }
         else
-            return v;
+            return count;
     }
     #endregion
     #region GetDataCount
@@ -371,9 +371,9 @@ public class vwOffersSupply
     {
         DBConnect.DBCommand = new SqlCommand(string.Format(@"SELECT COUNT(*) FROM vwOffersSupply WHERE {0} = @val", dbcolumn), DBConnect.DBConnection);
         DBConnect.DBCommand.Parameters.AddWithValue("@val", val);
-        int n = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
         DBConnect.DBCommand.Parameters.Clear();
-        return n;
+        return count;
     }
 
     /// <summary>
@@ -382,8 +382,8 @@ public class vwOffersSupply
     public static int GetCount()
     {
         DBConnect.DBCommand = new SqlCommand(@"SELECT COUNT(*) FROM vwOffersSupply", DBConnect.DBConnection);
-        int n = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
-        return n;
+        int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+        return count;
     }
     #endregion
 }

@@ -251,7 +251,7 @@ namespace Quotation_Manager
         /// </summary>
         public static vwBillBody FindBy(string dbcolumn, object val)
         {
-            vwBillBody o = new vwBillBody() { };
+            vwBillBody obj = new vwBillBody() { };
             // The parameter is named after the column, so dbcolumn must also be a valid parameter
             // name, such as a plain identifier.
             DBConnect.DBCommand = new SqlCommand("SELECT * FROM vwBillBody WHERE " + dbcolumn + " = " + "@" + dbcolumn + "", DBConnect.DBConnection);
@@ -261,24 +261,24 @@ namespace Quotation_Manager
             {
                 while (DBConnect.DBReader.Read())
                 {
-                    o.guid = new Guid(DBConnect.DBReader["guid"].ToString());
-                    o.parentguid = new Guid(DBConnect.DBReader["parentguid"].ToString());
-                    o.matguid = new Guid(DBConnect.DBReader["matguid"].ToString());
-                    o.number = (int)DBConnect.DBReader["number"];
-                    o.mat = (string)DBConnect.DBReader["mat"];
-                    o.qty = decimal.Parse(DBConnect.DBReader["qty"].ToString());
-                    o.qtyout = decimal.Parse(DBConnect.DBReader["qtyout"].ToString());
-                    o.price = decimal.Parse(DBConnect.DBReader["price"].ToString());
-                    o.vatpercent = decimal.Parse(DBConnect.DBReader["vatpercent"].ToString());
-                    o.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
-                    o.pricewithvat = decimal.Parse(DBConnect.DBReader["pricewithvat"].ToString());
-                    o.discount = decimal.Parse(DBConnect.DBReader["discount"].ToString());
-                    o.discountpercent = decimal.Parse(DBConnect.DBReader["discountpercent"].ToString());
-                    o.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
-                    o.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
-                    o.isfree = (bool)DBConnect.DBReader["isfree"];
-                    o.isinstall = (bool)DBConnect.DBReader["isinstall"];
-                    o.note = (string)DBConnect.DBReader["note"];
+                    obj.guid = new Guid(DBConnect.DBReader["guid"].ToString());
+                    obj.parentguid = new Guid(DBConnect.DBReader["parentguid"].ToString());
+                    obj.matguid = new Guid(DBConnect.DBReader["matguid"].ToString());
+                    obj.number = (int)DBConnect.DBReader["number"];
+                    obj.mat = (string)DBConnect.DBReader["mat"];
+                    obj.qty = decimal.Parse(DBConnect.DBReader["qty"].ToString());
+                    obj.qtyout = decimal.Parse(DBConnect.DBReader["qtyout"].ToString());
+                    obj.price = decimal.Parse(DBConnect.DBReader["price"].ToString());
+                    obj.vatpercent = decimal.Parse(DBConnect.DBReader["vatpercent"].ToString());
+                    obj.vat = decimal.Parse(DBConnect.DBReader["vat"].ToString());
+                    obj.pricewithvat = decimal.Parse(DBConnect.DBReader["pricewithvat"].ToString());
+                    obj.discount = decimal.Parse(DBConnect.DBReader["discount"].ToString());
+                    obj.discountpercent = decimal.Parse(DBConnect.DBReader["discountpercent"].ToString());
+                    obj.total = decimal.Parse(DBConnect.DBReader["total"].ToString());
+                    obj.totalnet = decimal.Parse(DBConnect.DBReader["totalnet"].ToString());
+                    obj.isfree = (bool)DBConnect.DBReader["isfree"];
+                    obj.isinstall = (bool)DBConnect.DBReader["isinstall"];
+                    obj.note = (string)DBConnect.DBReader["note"];
                 }
             }
             finally
@@ -287,7 +287,7 @@ namespace Quotation_Manager
                 DBConnect.DBReader.Close();
             }
             DBConnect.DBCommand.Parameters.Clear();
-            return o;
+            return obj;
         }
 
         /// <summary>
@@ -296,13 +296,13 @@ namespace Quotation_Manager
         /// </summary>
         public static bool IsExist(string dbcolumn, object val)
         {
-            bool o = false;
+            bool bexist = false;
             DBConnect.DBCommand = new SqlCommand("SELECT count(*) FROM vwBillBody WHERE " + dbcolumn + " = " + "@" + dbcolumn + "", DBConnect.DBConnection);
             DBConnect.DBCommand.Parameters.AddWithValue(string.Format("@{0}", dbcolumn), val);
             var cnt = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
-            o = cnt > 0 ? true : false;
+            bexist = cnt > 0 ? true : false;
             DBConnect.DBCommand.Parameters.Clear();
-            return o;
+            return bexist;
         }
 
         /// <summary>
@@ -311,7 +311,7 @@ namespace Quotation_Manager
         /// </summary>
         public static List<string> GetUniqueList(string dbcolumn)
         {
-            List<string> o = new List<string>();
+            List<string> lst = new List<string>();
             DBConnect.DBCommand = new SqlCommand("SELECT DISTINCT " + dbcolumn + " FROM vwBillBody", DBConnect.DBConnection);
             DBConnect.DBReader = DBConnect.DBCommand.ExecuteReader();
             try
@@ -320,14 +320,14 @@ namespace Quotation_Manager
                 {
                     // The reader is indexed by the same name used in the SELECT, so dbcolumn must be a
                     // bare column name without an alias or an expression.
-                    o.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
+                    lst.Add((string)DBConnect.DBReader[dbcolumn.ToString()]);
                 }
             }
             finally
             {
                 DBConnect.DBReader.Close();
             }
-            return o;
+            return lst;
         }
 
         /// <summary>
@@ -344,9 +344,9 @@ namespace Quotation_Manager
             DBConnect.DBCommand = new SqlCommand("SELECT MAX(" + dbcolumn + ") FROM vwBillBody", DBConnect.DBConnection);
             // The maximum must fit in an int. A decimal column only parses if its text has no
             // fractional part.
-            int o = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+            int number = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
             DBConnect.DBCommand.Parameters.Clear();
-            return o;
+            return number;
         }
 
         /// <summary>
@@ -357,9 +357,9 @@ namespace Quotation_Manager
         {
             DBConnect.DBCommand = new SqlCommand("SELECT COUNT(*) FROM vwBillBody WHERE " + dbcolumn + " = @val", DBConnect.DBConnection);
             DBConnect.DBCommand.Parameters.AddWithValue("@val", val);
-            int o = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+            int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
             DBConnect.DBCommand.Parameters.Clear();
-            return o;
+            return count;
         }
 
         /// <summary>
@@ -368,8 +368,8 @@ namespace Quotation_Manager
         public static int GetCount()
         {
             DBConnect.DBCommand = new SqlCommand("SELECT COUNT(*) FROM vwBillBody", DBConnect.DBConnection);
-            int o = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
-            return o;
+            int count = int.Parse(DBConnect.DBCommand.ExecuteScalar().ToString());
+            return count;
         }
     }
 }
